@@ -1005,9 +1005,8 @@ iRadioY = Y0;
 
 		private void SetDay(int dtMonth, int dtDay, int iDay, int iTodo) {
 			VALMEMEXCalendar.SetCap(dtMonth, dtDay, 3, todo[iDay,iTodo].InpCap.Text, "");
-			// The fix value is offset by the activity index, so Fix must hold consecutive members
-			// from eTodoAct1, one per activity.
-			VALMEMEXCalendar.SetFix(dtMonth, dtDay, 3, (VALMEMEXCalendar.Fix)((int)VALMEMEXCalendar.Fix.eTodoAct1 + GLOB_iCurrentAct));
+			// The fix value is offset by the activity index: eVar is activity 0, activity i is 7+i.
+			VALMEMEXCalendar.SetFix(dtMonth, dtDay, 3, (VALMEMEXCalendar.Fix)((int)VALMEMEXCalendar.Fix.eVar + GLOB_iCurrentAct));
 			VALMEMEXCalendar.SetColor(dtMonth, dtDay, 3, VALMEMEXCalendar.colorVar[GLOB_iCurrentAct]);
 		}
 
