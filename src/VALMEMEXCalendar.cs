@@ -1086,7 +1086,16 @@ namespace VALMEMEX
 			log.WriteLog(DS.ToString()+CRLF); 
 			Application.EnableVisualStyles();
 			Application.DoEvents();
-			Application.Run(new VALMEMEXCalendar());
+			VALMEMEXCalendar cal=new VALMEMEXCalendar();
+			// The licence is asked once at start. Only a valid one enables save, report and
+			// screenshot; otherwise the program stays a demo.
+			if (new License().AskForLicense())
+			{
+				cal.btnSave.Enabled=true;
+				cal.btnReport.Enabled=true;
+				cal.btnScreenshot.Enabled=true;
+			}
+			Application.Run(cal);
 		}
 		#endregion
 
@@ -1107,7 +1116,7 @@ namespace VALMEMEX
 			lblYear.Text=GLOB_sYear;
 			Text="VALMEMEX Manager";
 
-			// this buttons are not used at moment
+			// these buttons wait for a valid licence, see Main
 			btnSave.Enabled=false;
 			btnReport.Enabled=false;
 			btnScreenshot.Enabled=false;
@@ -2993,6 +3002,16 @@ namespace VALMEMEX
 		}
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
+			DirectoryInfo di=new DirectoryInfo(GLOB_AppDir+GLOB_SaveDir);
+			if (!di.Exists)
+			{
+				di.Create();
+			}
+			binSave.InitialDirectory=GLOB_AppDir+GLOB_SaveDir;
+			if (binSave.ShowDialog()==DialogResult.OK)
+			{
+				SaveBin(binSave.FileName);
+			}
 		}
 		// this method gets a file name, tests if the file is found
 		// reads it and finally closes it
@@ -3409,6 +3428,93 @@ namespace VALMEMEX
 		private void SaveBin(string fn)
 		{
 			log.WriteLog("Save click\r\n");
+			try
+			{
+				System.IO.FileStream fs= new System.IO.FileStream(fn,System.IO.FileMode.Create, System.IO.FileAccess.Write);
+				System.IO.BinaryWriter w= new System.IO.BinaryWriter(fs);
+				// The year resets the calendar and the row count builds the rows, so both come
+				// first. The calendar fields come after the holiday settings, which mark fields.
+				WriteBin(w,"year",GLOB_iYear);
+				WriteBin(w,"activ",GLOB_iActivity);
+				WriteBin(w,"todo",GLOB_iTodo);
+				WriteBin(w,"fixind",comboFix.SelectedIndex);
+				WriteBin(w,"fixchk",chkFix.Checked);
+				WriteBin(w,"fixcol",colorFix.ToArgb());
+				WriteBin(w,"perchk",chkPers.Checked);
+				WriteBin(w,"pertxt",txtPers.Text);
+				WriteBin(w,"percol",colorPers.ToArgb());
+				WriteBin(w,"birchk",chkBirth.Checked);
+				WriteBin(w,"birtxt",txtBirth.Text);
+				WriteBin(w,"bircol",colorBirth.ToArgb());
+				WriteBin(w,"kid1ind",comboKid1.SelectedIndex);
+				WriteBin(w,"kid1chk",chkKid1.Checked);
+				WriteBin(w,"kid1col",colorKid1.ToArgb());
+				WriteBin(w,"kid2ind",comboKid2.SelectedIndex);
+				WriteBin(w,"kid2chk",chkKid2.Checked);
+				WriteBin(w,"kid2col",colorKid2.ToArgb());
+				for (int i=0;i<=GLOB_iActivity;i++)
+				{
+					WriteBin(w,"actcol",i,colorVar[i].ToArgb());
+					WriteBin(w,"acttxt",i,InpText[i].Text);
+					WriteBin(w,"actwek",i,InpWeek[i].Text);
+					WriteBin(w,"actcyc",i,InpCycl[i].Text);
+					WriteBin(w,"actsum",i,InpSum[i].Text);
+					for (int ii=1;ii<8;ii++)
+					{
+						WriteBin(w,"actday",i,ii,ChkChk[i,ii].iStatus);
+					}
+				}
+				for (int iMon=1;iMon<13;iMon++)
+				{
+					for (int iTag=1;iTag<32;iTag++)
+					{
+						WriteBin(w,"bakfix",iMon,iTag,Backup[iMon,iTag].iFix);
+						WriteBin(w,"baktxt",iMon,iTag,Backup[iMon,iTag].sCap);
+						for (int iSub=0;iSub<4;iSub++)
+						{
+							// dates the year lacks stay as the year record built them
+							if (GetFix(iMon,iTag,iSub)!=(int)Fix.eNoexist)
+							{
+								WriteBin(w,"calfix",iMon,iTag,iSub,GetFix(iMon,iTag,iSub));
+								WriteBin(w,"calcol",iMon,iTag,iSub,GetColor(iMon,iTag,iSub).ToArgb());
+								WriteBin(w,"caltxt",iMon,iTag,iSub,GetCap(iMon,iTag,iSub));
+								WriteBin(w,"caltip",iMon,iTag,iSub,toolTip.GetToolTip(CalFld[iMon,iTag,iSub]));
+								WriteBin(w,"caltod",iMon,iTag,iSub,GetTodo(iMon,iTag,iSub));
+							}
+						}
+					}
+				}
+				// The year record clears the todo model, so only the entries in use are written.
+				for (int i=0;i<=GLOB_iActivity;i++)
+				{
+					for (int ii=0;ii<TodoList.GLOB_iDaySum;ii++)
+					{
+						for (int iii=0;iii<TodoList.GLOB_iTodoSum;iii++)
+						{
+							if (TodoList.model[i,ii,iii].bVisible || TodoList.model[i,ii,iii].iMov!=0 || TodoList.model[i,ii,iii].sCap!="")
+							{
+								WriteBin(w,"todovis",i,ii,iii,TodoList.model[i,ii,iii].bVisible);
+								WriteBin(w,"todomov",i,ii,iii,TodoList.model[i,ii,iii].iMov);
+								WriteBin(w,"todocap",i,ii,iii,TodoList.model[i,ii,iii].sCap);
+							}
+						}
+					}
+				}
+				WriteBin(w,"daylst",DayListBack);
+				w.Close();
+				fs.Close();
+				bDataChanged=false;
+				status.WriteStatus(lblStatus, "Save ok!",Color.LimeGreen );
+				log.WriteLog("File "+fn+CRLF);
+				log.WriteLog("save ok\r\n");
+			}
+			catch (Exception E)
+			{
+				log.WriteLog("File "+fn+CRLF);
+				log.WriteLog("save Exception "+E.ToString()+CRLF);
+				status.WriteStatus(lblStatus, "Save failed!",Color.OrangeRed );
+				MessageBox.Show(E.Message,"Save failed!");
+			}
 		}
 		private void SaveBak(string fn)
 		{
@@ -3793,7 +3899,9 @@ namespace VALMEMEX
 		internal static void SetModul(int iMonth,int iDay,int iMoon)
 		{
 			// The text is cleared so the image is not covered. RemoveMoon restores it from CalMem.
-			// Image.FromFile throws when the file is missing.
+			// Image.FromFile throws when the file is missing. It gets the path as it is, so the
+			// path takes the system's separator.
+			string sDir=(GLOB_AppDir+GLOB_ModulDir).Replace('\\',Path.DirectorySeparatorChar)+Path.DirectorySeparatorChar;
 			CalFld[iMonth,iDay,2].Text="";
 			CalFld[iMonth,iDay,2].ImageAlign=ContentAlignment.MiddleCenter;
 			// Phases 0 to 3 pick the image files NewMoon, FirstMoon, FullMoon and LastMoon. Any
@@ -3801,16 +3909,16 @@ namespace VALMEMEX
 			switch (iMoon)
 			{
 				case 0:
-					CalFld[iMonth,iDay,2].Image=System.Drawing.Image.FromFile(GLOB_AppDir+GLOB_ModulDir+"\\NewMoon.gif");
+					CalFld[iMonth,iDay,2].Image=System.Drawing.Image.FromFile(sDir+"NewMoon.gif");
 					break;
 				case 1:
-					CalFld[iMonth,iDay,2].Image=System.Drawing.Image.FromFile(GLOB_AppDir+GLOB_ModulDir+"\\FirstMoon.gif");
+					CalFld[iMonth,iDay,2].Image=System.Drawing.Image.FromFile(sDir+"FirstMoon.gif");
 					break;
 				case 2:
-					CalFld[iMonth,iDay,2].Image=System.Drawing.Image.FromFile(GLOB_AppDir+GLOB_ModulDir+"\\FullMoon.gif");
+					CalFld[iMonth,iDay,2].Image=System.Drawing.Image.FromFile(sDir+"FullMoon.gif");
 					break;
 				case 3:
-					CalFld[iMonth,iDay,2].Image=System.Drawing.Image.FromFile(GLOB_AppDir+GLOB_ModulDir+"\\LastMoon.gif");
+					CalFld[iMonth,iDay,2].Image=System.Drawing.Image.FromFile(sDir+"LastMoon.gif");
 					break;
 			}
 		}
@@ -3892,10 +4000,23 @@ namespace VALMEMEX
 		// report button clicked
 		private void btnReport_Click(object sender, System.EventArgs e)
 		{
+			Report report=new Report();
+			report.ShowDialog();
 		}
 		// screenshot button clicked
 		private void btnScreenshot_Click(object sender, System.EventArgs e)
 		{
+			DirectoryInfo di=new DirectoryInfo(GLOB_AppDir+GLOB_ReportDir);
+			if (!di.Exists)
+			{
+				di.Create();
+			}
+			// The image saver gets the path as it is, so it takes the system's separator.
+			string sFn=(GLOB_AppDir+GLOB_ReportDir+"\\VALMEMEX_"+GLOB_sYear+".bmp").Replace('\\',Path.DirectorySeparatorChar);
+			ScreenCap cap=new ScreenCap();
+			cap.ObjectCapture(panelTop,sFn);
+			log.WriteLog("screenshot "+sFn+CRLF);
+			status.WriteStatus(lblStatus,"Screenshot saved!",Color.LimeGreen);
 		}
 		// manual button clicked
 		private void btnManual_Click(object sender, System.EventArgs e)
