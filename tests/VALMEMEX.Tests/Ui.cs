@@ -1,0 +1,180 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using VALMEMEX;
+using Xunit;
+
+// the forms share static state, so the tests run one after another
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the calendar as Main does and answers the modal boxes the code under test opens.
+/// </summary>
+internal static class Ui
+{
+	const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+	internal static readonly string AppDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+
+	static Ui()
+	{
+		// the registry (language, licence) goes to a home of the tests' own
+		string home = Path.Combine(Path.GetTempPath(), "valmemex-test-home");
+		Directory.CreateDirectory(home);
+		Environment.SetEnvironmentVariable("HOME", home);
+	}
+
+	internal static VALMEMEXCalendar Start()
+	{
+		Fresh();
+		VALMEMEXCalendar cal = new VALMEMEXCalendar();
+		cal.Show();
+		return cal;
+	}
+
+	/// <summary>What a new process starts with.</summary>
+	internal static void Fresh()
+	{
+		VALMEMEXCalendar.GLOB_AppDir = AppDir;
+		VALMEMEXCalendar.GLOB_iActivity = 0;
+	}
+
+	/// <summary>Start, then the plan's year as a loaded file sets it.</summary>
+	internal static VALMEMEXCalendar Start(int year)
+	{
+		VALMEMEXCalendar cal = Start();
+		Call(cal, "SetVariable", "year", year);
+		return cal;
+	}
+
+	internal static object Call(object target, string name, params object[] args)
+	{
+		Type type = target as Type ?? target.GetType();
+		MethodInfo m = type.GetMethod(name, All, Type.DefaultBinder, args.Select(a => a.GetType()).ToArray(), null);
+		try
+		{
+			return m.Invoke(target is Type ? null : target, args);
+		}
+		catch (TargetInvocationException e)
+		{
+			System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+			return null;
+		}
+	}
+
+	internal static T Get<T>(object target, string name)
+	{
+		for (Type t = target.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, All);
+			if (f != null)
+				return (T)f.GetValue(target);
+		}
+		throw new MissingFieldException(name);
+	}
+
+	internal static void Click(object form, string handler, object sender)
+	{
+		Call(form, handler, sender, EventArgs.Empty);
+	}
+
+	internal static void Mouse(object form, string handler, object sender, MouseButtons button)
+	{
+		Call(form, handler, sender, new MouseEventArgs(button, 1, 1, 1, 0));
+	}
+
+	internal static string Status(object form)
+	{
+		return Get<Label>(form, "lblStatus").Text;
+	}
+
+	/// <summary>
+	/// A step waits for an open form that find accepts and then acts on it.
+	/// </summary>
+	internal class Step
+	{
+		internal Func<Form, bool> Find;
+		internal Action<Form> Act;
+	}
+
+	internal static Step On<T>(Action<T> act) where T : Form
+	{
+		return new Step { Find = f => f is T && f.Visible, Act = f => act((T)f) };
+	}
+
+	/// <summary>Presses the button of that text on the open message box.</summary>
+	internal static Step Press(string text)
+	{
+		return new Step
+		{
+			Find = f => f.GetType().Name == "MessageBoxForm" && f.Visible,
+			Act = f => f.Controls.OfType<Button>().First(b => b.Text == text).PerformClick()
+		};
+	}
+
+	/// <summary>Types the path into the open file dialog and presses Save.</summary>
+	internal static Step SaveAs(string path)
+	{
+		return new Step
+		{
+			Find = f => f.GetType().Name == "DialogForm" && f.Visible,
+			Act = f =>
+			{
+				f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+				f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+			}
+		};
+	}
+
+	/// <summary>Clicks the item of the menu that a calendar field shows, then closes the menu.</summary>
+	internal static Step Menu(Label field, string item)
+	{
+		return new Step
+		{
+			Find = f => field.ContextMenu != null,
+			Act = f =>
+			{
+				ContextMenu menu = field.ContextMenu;
+				menu.MenuItems.Cast<MenuItem>().First(m => m.Text == item).PerformClick();
+				object tracker = typeof(Menu).GetProperty("Tracker", All).GetValue(menu, null);
+				tracker.GetType().GetMethod("Deactivate", All, null, Type.EmptyTypes, null).Invoke(tracker, null);
+			}
+		};
+	}
+
+	/// <summary>
+	/// Runs the steps in turn on the anchor's thread while the code under test waits in a modal
+	/// loop. Call it before the code that opens the first box.
+	/// </summary>
+	internal static void Answer(Control anchor, params Step[] steps)
+	{
+		IntPtr handle = anchor.Handle;
+		int next = 0;
+		Thread poster = new Thread(() =>
+		{
+			DateTime end = DateTime.Now.AddSeconds(30);
+			while (next < steps.Length && DateTime.Now < end)
+			{
+				Thread.Sleep(150);
+				if (anchor.IsDisposed)
+					return;
+				anchor.BeginInvoke((MethodInvoker)(() =>
+				{
+					if (next >= steps.Length)
+						return;
+					Step step = steps[next];
+					Form found = Application.OpenForms.Cast<Form>().FirstOrDefault(step.Find);
+					if (found != null)
+					{
+						next++;
+						step.Act(found);
+					}
+				}));
+			}
+		});
+		poster.IsBackground = true;
+		poster.Start();
+	}
+}
