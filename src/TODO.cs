@@ -302,7 +302,6 @@ namespace VALMEMEX {
 			// 
 			// btnOk
 			// 
-			this.btnOk.DialogResult = DialogResult.OK;
 			this.btnOk.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.btnOk.Location = new System.Drawing.Point(600, 8);
 			this.btnOk.Name = "btnOk";
@@ -1090,9 +1089,10 @@ iRadioY = Y0;
 					todo[i,x].InpMov.Text = iMov.ToString();
 					todo[i,x].ChkVis.Enabled = true;
 					// Only a checkbox that differs from the saved state changes the calendar: a
-					// drawn item is erased, an undrawn one is drawn again.
+					// drawn item is erased where it is drawn, an undrawn one is drawn again.
 					if(todo[i,x].ChkVis.Checked != model[GLOB_iCurrentAct, i, x].bVisible) {
 						if(todo[i,x].ChkVis.Checked == true) {
+							dtTempAct = dtTemp.AddDays(todo[i,x].iMovOld);
 							ResetDay(dtTempAct.Month,dtTempAct.Day);
 							todo[i,x].ChkVis.Checked = false;
 						} else {

@@ -16,6 +16,7 @@ using Xunit;
 internal static class Ui
 {
 	const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+	static Exception failure;
 	internal static readonly string AppDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
 
 	static Ui()
@@ -53,15 +54,22 @@ internal static class Ui
 	{
 		Type type = target as Type ?? target.GetType();
 		MethodInfo m = type.GetMethod(name, All, Type.DefaultBinder, args.Select(a => a.GetType()).ToArray(), null);
+		object result;
 		try
 		{
-			return m.Invoke(target is Type ? null : target, args);
+			result = m.Invoke(target is Type ? null : target, args);
 		}
 		catch (TargetInvocationException e)
 		{
 			System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-			return null;
+			throw;
 		}
+		// a step that failed inside a modal loop fails the test here
+		Exception failed = failure;
+		failure = null;
+		if (failed != null)
+			System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
+		return result;
 	}
 
 	internal static T Get<T>(object target, string name)
@@ -169,7 +177,14 @@ internal static class Ui
 					if (found != null)
 					{
 						next++;
-						step.Act(found);
+						try
+						{
+							step.Act(found);
+						}
+						catch (Exception e)
+						{
+							failure = failure ?? e;
+						}
 					}
 				}));
 			}
