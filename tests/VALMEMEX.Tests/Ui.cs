@@ -122,8 +122,8 @@ internal static class Ui
 		};
 	}
 
-	/// <summary>Types the path into the open file dialog and presses Save.</summary>
-	internal static Step SaveAs(string path)
+	/// <summary>Types the path into the open file dialog and presses its button.</summary>
+	internal static Step FileDialog(string path, string button)
 	{
 		return new Step
 		{
@@ -131,7 +131,7 @@ internal static class Ui
 			Act = f =>
 			{
 				f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-				f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+				f.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
 			}
 		};
 	}
