@@ -19,19 +19,22 @@ internal static class Ui
 	static Exception failure;
 	internal static readonly string AppDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
 
-	static Ui()
-	{
-		// the registry (language, licence) goes to a home of the tests' own
-		string home = Path.Combine(Path.GetTempPath(), "valmemex-test-home");
-		Directory.CreateDirectory(home);
-		Environment.SetEnvironmentVariable("HOME", home);
-	}
-
 	internal static VALMEMEXCalendar Start()
 	{
 		Fresh();
 		VALMEMEXCalendar cal = new VALMEMEXCalendar();
 		cal.Show();
+		// the splash's timer ticks only while this thread waits for input, so it is closed as
+		// its timer would close it
+		DateTime end = DateTime.Now.AddSeconds(5);
+		Splash splash = null;
+		while (splash == null && DateTime.Now < end)
+		{
+			Thread.Sleep(50);
+			splash = Application.OpenForms.OfType<Splash>().FirstOrDefault(s => s.Visible);
+		}
+		if (splash != null)
+			splash.CloseForm();
 		return cal;
 	}
 
