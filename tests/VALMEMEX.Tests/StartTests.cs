@@ -35,6 +35,20 @@ public class StartTests
 			int entries = File.Exists(school) ? File.ReadAllLines(school).Count(l => !l.Contains(",")) : 0;
 			Assert.Equal(1 + entries, Ui.Get<ComboBox>(cal, "comboKid1").Items.Count);
 			Assert.False(VALMEMEXCalendar.bDataChanged);
+
+			// the window fits a 1280x960 screen and no control covers another
+			Assert.True(cal.Width <= 1280 && cal.Height <= 960);
+			TabControl tabs = Ui.Get<TabControl>(cal, "tabControl");
+			foreach (TabPage page in tabs.TabPages)
+			{
+				tabs.SelectedTab = page;
+				foreach (Control parent in new Control[] { cal, page, Ui.Get<Panel>(cal, "panelRight") }.Concat(page.Controls.OfType<GroupBox>()))
+				{
+					Control[] shown = parent.Controls.Cast<Control>().Where(c => c.Visible).ToArray();
+					foreach (Control a in shown)
+						Assert.DoesNotContain(shown, b => b != a && b.Bounds.IntersectsWith(a.Bounds));
+				}
+			}
 		}
 	}
 
