@@ -2131,6 +2131,8 @@ namespace VALMEMEX
 						// not, because it builds a DateTime.
 						SetTodo(iii,i,ii,false);
 						SetCap(iii,i,ii,"","");
+						// a moon image belongs to the dates of the year it was drawn for
+						CalFld[iii,i,ii].Image=null;
 					}
 				}
 			}
@@ -2327,6 +2329,8 @@ namespace VALMEMEX
 
 			// redefine the calendar
 			DefineAllDays(iYear);
+			// a ticked moon box shows the phases of the new year
+			VALMEMEX_chkMoon_CheckedChanged(chkMoon,System.EventArgs.Empty);
 		}
 		#endregion
 

@@ -33,6 +33,13 @@ public class ModulTests
 			Assert.Equal(" 2", VALMEMEXCalendar.CalFld[1, 7, 2].Text);
 			// week numbers stand on Wednesdays, so one under an image comes back below
 			Assert.Contains(dates.OfType<DateTime>(), day => day.DayOfWeek == DayOfWeek.Wednesday);
+			// a new year shows its own phases only
+			Ui.Call(cal, "SetVariable", "year", 2027);
+			ArrayList next = new Moonphase().CalcMoonDates(2027);
+			for (int m = 1; m < 13; m++)
+				for (int d = 1; d <= DateTime.DaysInMonth(2027, m); d++)
+					Assert.Equal(next.Contains(new DateTime(2027, m, d)), VALMEMEXCalendar.CalFld[m, d, 2].Image != null);
+			dates = next;
 			box.Checked = false;
 			foreach (DateTime day in dates.OfType<DateTime>())
 			{

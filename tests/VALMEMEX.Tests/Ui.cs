@@ -23,9 +23,8 @@ internal static class Ui
 	{
 		Fresh();
 		VALMEMEXCalendar cal = new VALMEMEXCalendar();
-		cal.Show();
-		// the splash's timer ticks only while this thread waits for input, so it is closed as
-		// its timer would close it
+		// The splash runs on a thread of its own and its timer ticks only while this thread waits
+		// for input, so it is closed here as its timer would close it, before this thread draws.
 		DateTime end = DateTime.Now.AddSeconds(5);
 		Splash splash = null;
 		while (splash == null && DateTime.Now < end)
@@ -34,7 +33,12 @@ internal static class Ui
 			splash = Application.OpenForms.OfType<Splash>().FirstOrDefault(s => s.Visible);
 		}
 		if (splash != null)
+		{
+			Thread.Sleep(200);
 			splash.CloseForm();
+			Get<Thread>(splash, "ms_oThread").Join(5000);
+		}
+		cal.Show();
 		return cal;
 	}
 
