@@ -131,14 +131,15 @@ namespace VALMEMEX {
 				TextLabel[i].AutoSize = true;
 				TextLabel[i].Text = text;
 				
-				// AutoSize makes Width follow the text, so characters are cut one at a time until
+				// PreferredWidth follows the text, so characters are cut one at a time until
 				// the label fits its column.
-				while ((TextLabel[i].Width) > wLab) { // cut until fits
+				while ((TextLabel[i].PreferredWidth) > wLab) { // cut until fits
 					text = text.Substring(0, text.Length - 1); // remove last char
 					TextLabel[i].Text = text;
 				}
 
 				TextLabel[i].AutoSize = false;
+				TextLabel[i].Width = TextLabel[i].PreferredWidth;
 				
 				// add an activity button
 				chkAct[i] = new CheckBox();

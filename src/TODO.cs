@@ -140,13 +140,14 @@ namespace VALMEMEX {
 			string sHeader3 = VALMEMEXCalendar.InpText[GLOB_iCurrentAct].Text;
 			lblHeader3.AutoSize = true;
 			lblHeader3.Text = sHeader3;
-			// AutoSize makes Width follow the text, so characters are dropped from the end until
+			// PreferredWidth follows the text, so characters are dropped from the end until
 			// the caption fits the lblText width.
-			while(lblHeader3.Width > lblText.Width) {
+			while(lblHeader3.PreferredWidth > lblText.Width) {
 				sHeader3 = sHeader3.Substring(0, sHeader3.Length - 1); 
 				lblHeader3.Text = sHeader3;
 			}
 			lblHeader3.AutoSize = false;
+			lblHeader3.Width = lblHeader3.PreferredWidth;
 			this.Controls.Add(lblHeader3);
 
 			// change heights through todo amount

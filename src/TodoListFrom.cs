@@ -60,15 +60,16 @@ namespace VALMEMEX {
 				TextLabel[i].BorderStyle = BorderStyle.None;
 
 				l_Text = VALMEMEXCalendar.InpText[i].Text;
-				// AutoSize lets Width follow the text, so the loop trims one character at a time
+				// PreferredWidth follows the text, so the loop trims one character at a time
 				// until it fits the header column.
 				TextLabel[i].AutoSize = true;
 				TextLabel[i].Text = l_Text;
-				while (TextLabel[i].Width > l_Width_Text) {
+				while (TextLabel[i].PreferredWidth > l_Width_Text) {
 					l_Text = l_Text.Substring(0, l_Text.Length -1);
 					TextLabel[i].Text = l_Text;
 				}
 				TextLabel[i].AutoSize = false;
+				TextLabel[i].Width = TextLabel[i].PreferredWidth;
 
 				// create lblActivity
 				btnAct[i] = new Button();

@@ -105,7 +105,8 @@ public class TodoTests
 	{
 		using (VALMEMEXCalendar cal = WithTodoDays())
 		{
-			ActivityTests.Rule(cal, 1, "Lauf", "20", "1", "1", 2);
+			string name = "Lauf am Landwehrkanal bis zur Oberbaumbrücke";
+			ActivityTests.Rule(cal, 1, name, "20", "1", "1", 2);
 			ActivityTests.Go(cal, 1);
 			TodoList todo = Open(cal, 0);
 			Row(todo, 0, 0).InpCap.Text = "A";
@@ -127,6 +128,12 @@ public class TodoTests
 			Ui.Answer(cal, Ui.On<TodoListFrom>(f =>
 			{
 				Assert.False(Ui.Get<Button[]>(f, "btnAct")[0].Visible);
+				Label[] names = Ui.Get<Label[]>(f, "TextLabel");
+				Assert.Equal("Yoga", names[0].Text);
+				Assert.InRange(names[0].Width, names[0].PreferredWidth, Ui.Get<Label>(f, "lblText").Width);
+				Assert.StartsWith(names[1].Text, name);
+				Assert.InRange(names[1].Text.Length, 1, name.Length - 1);
+				Assert.InRange(names[1].Width, 1, Ui.Get<Label>(f, "lblText").Width);
 				Ui.Click(f, "ActButton_Click", Ui.Get<Button[]>(f, "btnAct")[1]);
 			}));
 			Ui.Click(todo, "btnFrom_Click", todo);

@@ -161,7 +161,7 @@ internal static class Ui
 
 	/// <summary>
 	/// Runs the steps in turn on the anchor's thread while the code under test waits in a modal
-	/// loop. Call it before the code that opens the first box.
+	/// loop. Call it before the code that opens the first box. A step that fails closes its box.
 	/// </summary>
 	internal static void Answer(Control anchor, params Step[] steps)
 	{
@@ -191,6 +191,7 @@ internal static class Ui
 						catch (Exception e)
 						{
 							failure = failure ?? e;
+							found.Close();
 						}
 					}
 				}));
