@@ -157,12 +157,7 @@ public class FileTests
 			VALMEMEXCalendar.InpText[2].Text = name;
 			Ui.Answer(cal, Ui.On<Report>(r =>
 			{
-				Label[] names = Ui.Get<Label[]>(r, "TextLabel");
-				Assert.Equal("Yoga", names[0].Text);
-				Assert.InRange(names[0].Width, names[0].PreferredWidth, Ui.Get<Label>(r, "lblLabel").Width);
-				Assert.StartsWith(names[2].Text, name);
-				Assert.InRange(names[2].Text.Length, 1, name.Length - 1);
-				Assert.InRange(names[2].Width, 1, Ui.Get<Label>(r, "lblLabel").Width);
+				Ui.NamesFit(r, "lblLabel", "Yoga", 2, name);
 				CheckBox[] act = Ui.Get<CheckBox[]>(r, "chkAct"), dra = Ui.Get<CheckBox[]>(r, "chkDra"), tod = Ui.Get<CheckBox[]>(r, "chkTod");
 				Assert.False(act[2].Enabled);
 				Assert.False(dra[1].Enabled);

@@ -128,12 +128,7 @@ public class TodoTests
 			Ui.Answer(cal, Ui.On<TodoListFrom>(f =>
 			{
 				Assert.False(Ui.Get<Button[]>(f, "btnAct")[0].Visible);
-				Label[] names = Ui.Get<Label[]>(f, "TextLabel");
-				Assert.Equal("Yoga", names[0].Text);
-				Assert.InRange(names[0].Width, names[0].PreferredWidth, Ui.Get<Label>(f, "lblText").Width);
-				Assert.StartsWith(names[1].Text, name);
-				Assert.InRange(names[1].Text.Length, 1, name.Length - 1);
-				Assert.InRange(names[1].Width, 1, Ui.Get<Label>(f, "lblText").Width);
+				Ui.NamesFit(f, "lblText", "Yoga", 1, name);
 				Ui.Click(f, "ActButton_Click", Ui.Get<Button[]>(f, "btnAct")[1]);
 			}));
 			Ui.Click(todo, "btnFrom_Click", todo);

@@ -106,6 +106,21 @@ internal static class Ui
 	}
 
 	/// <summary>
+	/// The activity name labels of a list: a name that fits shows whole, a longer one is cut to
+	/// fit its column.
+	/// </summary>
+	internal static void NamesFit(Form form, string column, string whole, int cut, string name)
+	{
+		Label[] names = Get<Label[]>(form, "TextLabel");
+		int width = Get<Label>(form, column).Width;
+		Assert.Equal(whole, names[0].Text);
+		Assert.InRange(names[0].Width, names[0].PreferredWidth, width);
+		Assert.StartsWith(names[cut].Text, name);
+		Assert.InRange(names[cut].Text.Length, 1, name.Length - 1);
+		Assert.InRange(names[cut].Width, 1, width);
+	}
+
+	/// <summary>
 	/// A step waits for an open form that find accepts and then acts on it.
 	/// </summary>
 	internal class Step
