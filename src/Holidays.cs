@@ -157,31 +157,36 @@ namespace VALMEMEX
 					{
 						if (bCountryRead == true)
 						{
-							if (oHelpStr[0].ToLower().Trim() == "easter")
+							dt_day = 0;
+							dt_month = 0;
+							sText = "";
+							// A line whose numbers or weekday do not convert shows the format error
+							// below, and the reading goes on.
+							try
 							{
-								dt = GetEasterModified(System.Convert.ToInt32(oHelpStr[1]));
-								dt_day = dt.Day;
-								dt_month = dt.Month;
-								sText = oHelpStr[2].Trim();
-							}
-							else
-							{
-								if (oHelpStr[0].ToLower() == "rule")
+								if (oHelpStr[0].ToLower().Trim() == "easter")
 								{
-									dt = GetSpecialRule(System.Convert.ToInt32(oHelpStr[1]), System.Convert.ToInt32(oHelpStr[2]), oHelpStr[3], System.Convert.ToInt32(oHelpStr[4]));
+									dt = GetEasterModified(System.Convert.ToInt32(oHelpStr[1]));
 									dt_day = dt.Day;
 									dt_month = dt.Month;
-									sText = oHelpStr[5].Trim();
+									sText = oHelpStr[2].Trim();
 								}
 								else
 								{
-									dt_day = System.Convert.ToInt32(oHelpStr[0]);
-									dt_month = System.Convert.ToInt32(oHelpStr[1]);
-									sText = oHelpStr[2].Trim();
+									if (oHelpStr[0].ToLower() == "rule")
+									{
+										dt = GetSpecialRule(System.Convert.ToInt32(oHelpStr[1]), System.Convert.ToInt32(oHelpStr[2]), oHelpStr[3], System.Convert.ToInt32(oHelpStr[4]));
+										dt_day = dt.Day;
+										dt_month = dt.Month;
+										sText = oHelpStr[5].Trim();
+									}
+									else
+									{
+										dt_day = System.Convert.ToInt32(oHelpStr[0]);
+										dt_month = System.Convert.ToInt32(oHelpStr[1]);
+										sText = oHelpStr[2].Trim();
+									}
 								}
-							}
-							try
-							{
 								// Only days whose slot 3 holds 1 are marked; the caption goes on
 								// slot 3 alone.
 								if (VALMEMEXCalendar.GetFix(dt_month, dt_day, 3) == 1)

@@ -89,6 +89,7 @@ namespace VALMEMEX
                         // The key must match exactly after trimming, including letter case.
                         if (sName == sCorrName)
                         {
+                            objLang.Close();
                             return sCorrText;
                         }
                     }

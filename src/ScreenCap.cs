@@ -60,6 +60,12 @@ namespace VALMEMEX
             polyLableNext.LineAlignment = StringAlignment.Far;
             gGraphic.DrawString(sYear, oHeaderFont, oBrush, oRectangleF, polyLable);
             gGraphic.DrawString(sDat, oFooterFont, oBrush, oRectangleF, polyLableNext);
+            oHeaderFont.Dispose();
+            oFooterFont.Dispose();
+            oBrush.Dispose();
+            blackPen.Dispose();
+            polyLable.Dispose();
+            polyLableNext.Dispose();
 
             //-----------------------------------------------------------
 
@@ -82,6 +88,7 @@ namespace VALMEMEX
 
             // The image is always saved as BMP, whatever the extension of sFileName.
             memoryImage.Save(sFileName, ImageFormat.Bmp);
+            memoryImage.Dispose();
 
             // Repainting clears the caption drawn on screen above.
             pnl.Refresh();    //  pnl has no child object which needs update

@@ -11,6 +11,8 @@ namespace VALMEMEX
 	internal class Status
 	{
         private static Label Glob_Label = null;
+        // one timer for all calls, so a later status gets its full 2 sec
+        private static System.Timers.Timer Glob_Timer = null;
 
         public Status()
 		{
@@ -27,17 +29,23 @@ namespace VALMEMEX
         //*************************************************************************
         public void WriteStatus(Label sender, String sText, Color cColor)
         {
-            // Only the most recent label is kept, so a timer started by an earlier call resets the
-            // color of whichever label was passed last.
+            // Only the most recent label is kept, and a call within 2 sec starts the 2 sec anew for
+            // it.
             Glob_Label = sender;
             sender.BackColor = cColor;
             sender.Text = sText;
             // This is a one-shot timer: with AutoReset false, Elapsed fires once, 2000 ms after
-            // Enabled is set. Only the color is reset afterwards; the text stays.
-            System.Timers.Timer oTimer = new System.Timers.Timer(2000);
-            oTimer.Elapsed += new ElapsedEventHandler(OnTimeEvent2sec);
-            oTimer.AutoReset = false;
-            oTimer.Enabled = true;
+            // Enabled is set, on the label's own thread. Only the color is reset afterwards; the
+            // text stays.
+            if (Glob_Timer == null)
+            {
+                Glob_Timer = new System.Timers.Timer(2000);
+                Glob_Timer.Elapsed += new ElapsedEventHandler(OnTimeEvent2sec);
+                Glob_Timer.AutoReset = false;
+            }
+            Glob_Timer.SynchronizingObject = sender;
+            Glob_Timer.Stop();
+            Glob_Timer.Enabled = true;
         }
 
         //*************************************************************************

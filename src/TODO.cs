@@ -654,14 +654,13 @@ namespace VALMEMEX {
 			this.Label2[tabDayIndex].BackColor = this.lbl2.BackColor;
 			this.Label2[tabDayIndex].Text = this.lbl2.Text;
 			this.Label2[tabDayIndex].TextAlign = this.lbl2.TextAlign;
-			if(tabDay.Contains(this.Label3[tabDayIndex]) != true) {this.Label3[tabDayIndex] = new System.Windows.Forms.Label();}
+			if(tabDay.Contains(this.Label3[tabDayIndex]) != true) {this.Label3[tabDayIndex] = new System.Windows.Forms.Label(); this.Label3[tabDayIndex].Click +=new EventHandler(this.Mov_Click);}
 			this.Label3[tabDayIndex].Location = new System.Drawing.Point(this.lbl3.Location.X, this.lbl3.Location.Y);
 			this.Label3[tabDayIndex].Size = new System.Drawing.Size(this.lbl3.Width, this.lbl3.Height); 
 			this.Label3[tabDayIndex].BorderStyle = this.lbl3.BorderStyle;
 			this.Label3[tabDayIndex].BackColor = this.lbl3.BackColor;
 			this.Label3[tabDayIndex].Text = this.lbl3.Text;
 			this.Label3[tabDayIndex].TextAlign = this.lbl3.TextAlign;
-			this.Label3[tabDayIndex].Click +=new EventHandler(this.Mov_Click);
 			if(tabDay.Contains(this.Label4[tabDayIndex]) != true) {this.Label4[tabDayIndex] = new System.Windows.Forms.Label();}
 			this.Label4[tabDayIndex].Location = new System.Drawing.Point(this.lbl4.Location.X, this.lbl4.Location.Y);
 			this.Label4[tabDayIndex].Size = new System.Drawing.Size(this.lbl4.Width, this.lbl4.Height); 
@@ -755,19 +754,19 @@ namespace VALMEMEX {
 			}
 			tabDay.ResumeLayout();
 
-			// Rows above the current count are removed and their fields nulled, so a later call
-			// with more rows creates them anew.
+			// Rows above the current count are disposed, which takes them off the tab, and their
+			// fields nulled, so a later call with more rows creates them anew.
 			for(int i = VALMEMEXCalendar.GLOB_iTodo + 1; i < GLOB_iTodoSum; i++) {
 				if(tabDay.Contains(todo[tabDayIndex,i].RunNum)) {
-					tabDay.Controls.Remove(todo[tabDayIndex,i].RunNum);
+					todo[tabDayIndex,i].RunNum.Dispose();
 					todo[tabDayIndex,i].RunNum = null;
-					tabDay.Controls.Remove(todo[tabDayIndex,i].InpCap);
+					todo[tabDayIndex,i].InpCap.Dispose();
 					todo[tabDayIndex,i].InpCap = null;
-					tabDay.Controls.Remove(todo[tabDayIndex,i].InpMov);
+					todo[tabDayIndex,i].InpMov.Dispose();
 					todo[tabDayIndex,i].InpMov = null;
-					tabDay.Controls.Remove(todo[tabDayIndex,i].ShowDate);
+					todo[tabDayIndex,i].ShowDate.Dispose();
 					todo[tabDayIndex,i].ShowDate = null;
-					tabDay.Controls.Remove(todo[tabDayIndex,i].ChkVis);
+					todo[tabDayIndex,i].ChkVis.Dispose();
 					todo[tabDayIndex,i].ChkVis = null;
 				}
 			}
@@ -836,7 +835,7 @@ iRadioY = Y0;
 			for(int i = VALMEMEXCalendar.GLOB_iTodo + 1; i < GLOB_iTodoSum; i++) {
 				if(tabDay.Contains(ChkLbl[tabDayIndex,i,1])) {
 					for(i3 = 1; i3 < 8; i3++) {
-						tabDay.Controls.Remove(ChkLbl[tabDayIndex,i,i3]);
+						ChkLbl[tabDayIndex,i,i3].Dispose();
 						ChkLbl[tabDayIndex,i,i3] = null;
 					}
 				}
@@ -881,6 +880,8 @@ iRadioY = Y0;
 				} catch (FormatException) {
 					// Text that does not parse as a number counts as a zero shift.
 					iMov = 0;
+				} catch (OverflowException) {
+					iMov = 0;
 				}
 				CalcDate(iDay, iTodo, iMov);
 			}
@@ -897,6 +898,8 @@ iRadioY = Y0;
 			try {
 				iMov = Convert.ToInt32(sText);
 			} catch (FormatException) {
+				iMov = 0;
+			} catch (OverflowException) {
 				iMov = 0;
 			}
 			CalcDate(iDay, iTodo, iMov);
@@ -1099,11 +1102,12 @@ iRadioY = Y0;
 						} else {
 							SetDay(dtTempAct.Month, dtTempAct.Day, i, x);
 							todo[i,x].ChkVis.Checked = true;
+							todo[i,x].iMovOld = iMov;
 						}
 					}
-					// iMovOld is set to the saved shift first, so CalcDate sees no change of shift
-					// and leaves the calendar drawing alone.
-					todo[i,x].iMovOld = iMov;
+					// An item drawn again above has the saved shift in iMovOld, so CalcDate leaves
+					// its drawing alone; one that stayed drawn keeps the shift it is drawn at, so
+					// CalcDate moves its drawing back to the saved shift.
 					CalcDate(i, x, model[GLOB_iCurrentAct, i, x].iMov);
 				}
 			}
@@ -1136,7 +1140,7 @@ iRadioY = Y0;
 				// DayListBack is rebuilt so the copied model rows line up with each activity's
 				// current dates.
 				VALMEMEXCalendar.DayListBack[j].Clear();
-				for(int i = 0; i < (int)VALMEMEXCalendar.DayListTodo[j].Count; i++) {
+				for(int i = 0; i < (int)VALMEMEXCalendar.DayListTodo[j].Count && i < GLOB_iDaySum; i++) {
 					VALMEMEXCalendar.DayListBack[j].Add(VALMEMEXCalendar.DayListTodo[j][i]);
 					for(int x = 0; x <= VALMEMEXCalendar.GLOB_iTodo; x++) {
 						if(j == GLOB_iCurrentAct) {
@@ -1210,7 +1214,7 @@ iRadioY = Y0;
 			for(int x = VALMEMEXCalendar.GLOB_iTodo; x >= 0; x--) {
 				try {
 					iMov = Convert.ToInt32(todo[iDay, x].InpMov.Text);
-				} catch (FormatException) { iMov = 0;}
+				} catch (FormatException) { iMov = 0;} catch (OverflowException) { iMov = 0;}
 				if(iMov == 0) {
 					todo[iDay, x].InpMov.Text = (iNull--).ToString();
 				}

@@ -2106,6 +2106,8 @@ namespace VALMEMEX
 			g.DrawLine(penDark,ptTopRight,ptBottomRight);
 			g.DrawLine(penDark,ptBottomLeft,ptBottomRight);
 			g.Dispose();
+			penLight.Dispose();
+			penDark.Dispose();
 			lbl.ResumeLayout();
 		}
 
@@ -2213,7 +2215,7 @@ namespace VALMEMEX
 			Label obj=(Label)sender;
 			if (obj.Image!=null)
 			{
-				e.Graphics.DrawImage (obj.Image,obj.Location.X,obj.Location.Y,obj.Size.Width,obj.Size.Height);
+				e.Graphics.DrawImage (obj.Image,0,0,obj.Size.Width,obj.Size.Height);
 			}
 		}
 
@@ -2321,7 +2323,7 @@ namespace VALMEMEX
 			}
 			else
 			{
-				for (int i=0;i<GLOB_iActivity;i++)
+				for (int i=0;i<=GLOB_iActivity;i++)
 				{
 					todo.ModelClear(i,false);
 				}
@@ -2433,13 +2435,16 @@ namespace VALMEMEX
 						if (bFound)
 						{
 							sMonatsSub=sText.Split(cMonatsArray,2);
-							iVal=System.Convert.ToInt32(sMonatsSub[0]);
-							iMon=System.Convert.ToInt32(sMonatsSub[1]);
+							iVal=0;
+							iMon=0;
 							//catch errors
 							try
 							{
-								// Dates the year lacks are skipped. Numbers outside the array
-								// bounds raise an index error, which is logged and shown.
+								iVal=System.Convert.ToInt32(sMonatsSub[0]);
+								iMon=System.Convert.ToInt32(sMonatsSub[1]);
+								// Dates the year lacks are skipped. Text that is no number and
+								// numbers outside the array bounds raise an error, which is logged
+								// and shown.
 								if(GetFix(iMon,iVal,0)!=(int)Fix.eNoexist)
 								{
 									// Child 1 always uses sub-field 0 and child 2 sub-field 1, so
@@ -2504,11 +2509,13 @@ namespace VALMEMEX
 						if (bFound)
 						{
 							sMonatsSub=sText.Split(cMonatsArray,2);
-							iVal=System.Convert.ToInt32(sMonatsSub[0]);
-							iMon=System.Convert.ToInt32(sMonatsSub[1]);
+							iVal=0;
+							iMon=0;
 							//catch errors
 							try
 							{
+								iVal=System.Convert.ToInt32(sMonatsSub[0]);
+								iMon=System.Convert.ToInt32(sMonatsSub[1]);
 								if(GetFix(iMon,iVal,1)!=(int)Fix.eNoexist)
 								{
 									SetFix(iMon,iVal,1,(int)Fix.eHoliKid2);
@@ -3030,6 +3037,7 @@ namespace VALMEMEX
 			log.WriteLog("Load click\r\n");
 			if(System.IO.File.Exists(fn))
 			{
+				System.IO.FileStream fs=null;
 				try
 				{
 					// init some values
@@ -3045,7 +3053,7 @@ namespace VALMEMEX
 					long lVal;
 					double dVal;
 					string sVal;
-					System.IO.FileStream fs= new System.IO.FileStream(fn,System.IO.FileMode.Open, System.IO.FileAccess.Read);
+					fs= new System.IO.FileStream(fn,System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					System.IO.BinaryReader r= new System.IO.BinaryReader(fs);
 					// look if there is a next char
 					while(r.PeekChar()>-1)
@@ -3152,6 +3160,10 @@ namespace VALMEMEX
 				}
 				catch (Exception E)
 				{
+					if (fs!=null)
+					{
+						fs.Close();
+					}
 					log.WriteLog("File "+fn+CRLF);
 					log.WriteLog("load Exception "+E.ToString()+CRLF);
 					status.WriteStatus(lblStatus, "Load failed!",Color.OrangeRed );
@@ -4418,7 +4430,12 @@ namespace VALMEMEX
 			for (int i=0;i<MoonDates.Count;i+=2)
 			{
 				System.DateTime MoonDate=(DateTime) MoonDates[i];
+				System.Drawing.Image MoonImage=CalFld[MoonDate.Month,MoonDate.Day,2].Image;
 				CalFld[MoonDate.Month,MoonDate.Day,2].Image=null;
+				if (MoonImage!=null)
+				{
+					MoonImage.Dispose();
+				}
 				CalFld[MoonDate.Month,MoonDate.Day,2].Text=CalMem[MoonDate.Month,MoonDate.Day,2].sCap;
 			}
 		}

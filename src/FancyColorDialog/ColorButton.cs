@@ -69,6 +69,9 @@ namespace FancyColorDialog
 			offScreen.DrawLine(pArea, pTop, pLeft);
 			offScreen.DrawLine(pBg, pRight, pBottom);
 			offScreen.DrawLine(pBg, pLeft, pBottom);
+			offScreen.Dispose();
+			pArea.Dispose();
+			pBg.Dispose();
 		}
 
 		private void ButtonPaint(object sender, PaintEventArgs e)
@@ -82,6 +85,7 @@ namespace FancyColorDialog
 			Rectangle square = new Rectangle(r.Left + brdWidth, r.Top + brdWidth, r.Width - brdWidth - triWidth - 1, r.Height - brdWidth * 2 - 1);
 			SolidBrush br = new SolidBrush(centerColor);
 			g.FillRectangle(br, square);
+			br.Dispose();
 			Pen p = new Pen(Color.DodgerBlue);
 			g.DrawRectangle(p, square);
 			// The three short lines that follow stack into a small downward arrow centred
@@ -95,16 +99,19 @@ namespace FancyColorDialog
 			s = new Point(r.Width - 7, r.Height / 2);
 			e2 = new Point(r.Width - 7, (r.Height / 2) + 1);
 			g.DrawLine(p, s, e2);
+			p.Dispose();
 			p = new Pen(SystemColors.ControlDark);
 			// Dark then light one-pixel lines at Width-12 and Width-11 form an etched divider
 			// between swatch and arrow.
 			s = new Point(r.Width - 12, 4);
 			e2 = new Point(r.Width - 12, r.Height - 5);
 			g.DrawLine(p, s, e2);
+			p.Dispose();
 			p = new Pen(SystemColors.ControlLightLight);
 			s = new Point(r.Width - 11, 4);
 			e2 = new Point(r.Width - 11, r.Height - 5);
 			g.DrawLine(p, s, e2);
+			p.Dispose();
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using VALMEMEX;
@@ -28,6 +29,10 @@ public class CalendarTests
 			Assert.Equal(3, Ui.Get<ComboBox>(cal, "comboFix").Items.Count);
 
 			VALMEMEXCalendar.InpText[0].Text = "Lauf";
+			// kept rules keep the first todo list of each activity, the last row's too, and clear the others
+			Assert.Equal(2, VALMEMEXCalendar.GLOB_iActivity);
+			TodoList.model[2, 0, 0].sCap = "Matte";
+			TodoList.model[2, 1, 0].sCap = "alt";
 			Ui.Answer(cal, Ui.Press("Yes"));
 			Ui.Click(cal, "btnDown_Click", cal);
 			Assert.Equal(2027, VALMEMEXCalendar.GLOB_iYear);
@@ -35,6 +40,8 @@ public class CalendarTests
 			Assert.Equal((int)VALMEMEXCalendar.Fix.eNoexist, VALMEMEXCalendar.GetFix(2, 29, 3));
 			Assert.False(VALMEMEXCalendar.CalFld[2, 29, 3].Visible);
 			Assert.Equal("Lauf", VALMEMEXCalendar.InpText[0].Text);
+			Assert.Equal("Matte", TodoList.model[2, 0, 0].sCap);
+			Assert.Equal("", TodoList.model[2, 1, 0].sCap);
 			Assert.Equal(3, Ui.Get<ComboBox>(cal, "comboKid1").Items.Count);
 		}
 	}
@@ -69,6 +76,7 @@ public class CalendarTests
 			Assert.Equal("", VALMEMEXCalendar.GetCap(12, 26, 3));
 			chkFix.Checked = true;
 			Assert.Equal("Boxing Day", VALMEMEXCalendar.GetCap(12, 26, 3));
+
 		}
 	}
 
@@ -154,6 +162,28 @@ public class CalendarTests
 			Ui.Get<ComboBox>(cal, "comboKid1").SelectedItem = "Bayern";
 			Assert.Equal(Empty, VALMEMEXCalendar.GetFix(7, 9, 0));
 			Assert.Equal(5, VALMEMEXCalendar.GetFix(9, 14, 0));
+		}
+
+		// a date line that is no number shows the format error and the reading goes on
+		string file = Path.Combine(Ui.AppDir, "Holiday", "school-2031.txt");
+		File.WriteAllText(file, "Test\n1,x\n5,1\n");
+		try
+		{
+			using (VALMEMEXCalendar cal = Ui.Start(2031))
+			{
+				Ui.Answer(cal, Ui.Press("OK"));
+				Ui.Get<ComboBox>(cal, "comboKid1").SelectedItem = "Test";
+				Ui.Answer(cal, Ui.Press("OK"));
+				Ui.Get<ComboBox>(cal, "comboKid2").SelectedItem = "Test";
+				Assert.Equal(5, VALMEMEXCalendar.GetFix(1, 5, 0));
+				Assert.Equal(6, VALMEMEXCalendar.GetFix(1, 5, 1));
+				// the file is closed again
+				using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+			}
+		}
+		finally
+		{
+			File.Delete(file);
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using VALMEMEX;
@@ -32,6 +33,8 @@ public class LanguageTests
 				TodoList todo = Ui.Get<TodoList>(cal, "todo");
 				todo.ReadTodoList(0);
 				Assert.Equal("Aufgabenliste", todo.Text);
+				// the language file is not held open, so it can be edited
+				using (new FileStream(Path.Combine(Ui.AppDir, "Language", "German.txt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
 				Assert.Equal("German", Registry.CurrentUser.OpenSubKey(@"SOFTWARE\zenroTia\VALMEMEXManager").GetValue("Language"));
 			}
 			using (VALMEMEXCalendar cal = Ui.Start())

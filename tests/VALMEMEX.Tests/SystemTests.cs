@@ -1,4 +1,7 @@
+using System;
+using System.Drawing;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using VALMEMEX;
@@ -39,6 +42,37 @@ public class SystemTests
 			Assert.Equal("\\fix-holiday.txt not found!", Ui.Status(cal));
 		}
 		Ui.Fresh();
+	}
+
+	static void Wait(int milliseconds)
+	{
+		DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+		while (DateTime.Now < end)
+		{
+			Application.DoEvents();
+			Thread.Sleep(20);
+		}
+	}
+
+	[Fact]
+	public void StatusColourGoesBackOnTheWindowsThreadTwoSecondsAfterTheLastStatus()
+	{
+		using (VALMEMEXCalendar cal = Ui.Start(2026))
+		{
+			Label status = Ui.Get<Label>(cal, "lblStatus");
+			int thread = Thread.CurrentThread.ManagedThreadId;
+			bool other = false;
+			status.BackColorChanged += (s, e) => other |= Thread.CurrentThread.ManagedThreadId != thread;
+			Button todo = Ui.Get<Button[]>(cal, "TodoBtn")[0];
+			Ui.Click(cal, "TodoButton_Click", todo);
+			Wait(1200);
+			Ui.Click(cal, "TodoButton_Click", todo);
+			Wait(1400);
+			Assert.Equal(Color.Yellow, status.BackColor);
+			Wait(1400);
+			Assert.Equal(Color.LightGray, status.BackColor);
+			Assert.False(other);
+		}
 	}
 
 	static bool Ask(string name, string mail, string code)

@@ -77,6 +77,10 @@ public class TodoTests
 		using (VALMEMEXCalendar cal = WithTodoDays())
 		{
 			TodoList todo = Open(cal, 0);
+			// a shift too large for a number counts as no shift
+			Row(todo, 0, 0).InpMov.Text = "99999999999";
+			Ui.Call(todo, "InpMov_KeyPress", Row(todo, 0, 0).InpMov, new KeyPressEventArgs('\r'));
+			Assert.Equal("0", Row(todo, 0, 0).InpMov.Text);
 			Shift(todo, 0, 0, 3);
 			Assert.Equal(new DateTime(2026, 3, 5).ToString("dd/MM/"), Row(todo, 0, 0).ShowDate.Text);
 			Label[,,] week = Ui.Get<Label[,,]>(todo, "ChkLbl");
@@ -106,8 +110,12 @@ public class TodoTests
 		using (VALMEMEXCalendar cal = WithTodoDays())
 		{
 			string name = "Lauf am Landwehrkanal bis zur Oberbaumbrücke";
-			ActivityTests.Rule(cal, 1, name, "20", "1", "1", 2);
+			// every Thursday of the year and one day menu: 54 todo dates, one more than a list holds
+			ActivityTests.Rule(cal, 1, name, "1", "1", "53", 4);
 			ActivityTests.Go(cal, 1);
+			Ui.Click(cal, "InpText_Enter", VALMEMEXCalendar.InpText[1]);
+			Ui.Answer(cal, Ui.Menu(VALMEMEXCalendar.CalFld[3, 3, 3], "todo"));
+			Ui.Mouse(cal, "OnMouseDownPanel", VALMEMEXCalendar.CalFld[3, 3, 3], MouseButtons.Left);
 			TodoList todo = Open(cal, 0);
 			Row(todo, 0, 0).InpCap.Text = "A";
 			Shift(todo, 0, 0, 1);
@@ -123,6 +131,8 @@ public class TodoTests
 			Assert.Equal("A", TodoList.model[1, 0, 0].sCap);
 			Assert.Equal(2, TodoList.model[1, 0, 1].iMov);
 			Assert.Equal("A", TodoList.model[0, 2, 0].sCap);
+			Assert.Equal("A", TodoList.model[1, 52, 0].sCap);
+			Assert.Equal(53, VALMEMEXCalendar.DayListBack[1].Count);
 
 			TodoList.model[1, 0, 0].sCap = "von Lauf";
 			Ui.Answer(cal, Ui.On<TodoListFrom>(f =>
@@ -146,6 +156,8 @@ public class TodoTests
 	{
 		using (VALMEMEXCalendar cal = WithTodoDays())
 		{
+			// opened a second time, the list reuses its header, and a click sorts once
+			Open(cal, 0);
 			TodoList todo = Open(cal, 0);
 			string[] caps = { "a", "b", "c", "d" };
 			int[] shifts = { 5, 0, -2, 3 };
@@ -154,11 +166,13 @@ public class TodoTests
 				Row(todo, 0, i).InpCap.Text = caps[i];
 				Shift(todo, 0, i, shifts[i]);
 			}
+			// a shift typed too large and not entered counts as none
+			Row(todo, 0, 1).InpMov.Text = "99999999999";
 			Label header = Ui.Get<Label[]>(todo, "Label3")[0];
-			Ui.Click(todo, "Mov_Click", header);
+			Ui.Call(header, "OnClick", EventArgs.Empty);
 			Assert.Equal(new[] { "c", "d", "a", "b" }, Enumerable.Range(0, 4).Select(i => Row(todo, 0, i).InpCap.Text));
 			Assert.Equal(new[] { "-2", "3", "5", "0" }, Enumerable.Range(0, 4).Select(i => Row(todo, 0, i).InpMov.Text));
-			Ui.Click(todo, "Mov_Click", header);
+			Ui.Call(header, "OnClick", EventArgs.Empty);
 			Assert.Equal(new[] { "a", "d", "c", "", "", "b" }, Enumerable.Range(0, 6).Select(i => Row(todo, 0, i).InpCap.Text));
 
 			Row(todo, 1, 0).InpCap.Text = "x";
@@ -190,6 +204,28 @@ public class TodoTests
 			Assert.False(TodoList.model[0, 0, 0].bVisible);
 			Assert.Equal(Empty, VALMEMEXCalendar.GetFix(3, 3, 3));
 			Assert.Equal("", VALMEMEXCalendar.GetCap(3, 3, 3));
+
+			// a todo saved drawn, then moved: Escape draws it back where it was saved
+			Ui.Answer(cal, Ui.On<TodoList>(f =>
+			{
+				Shift(f, 0, 0, 1);
+				Draw(f, 0, 0, true);
+				Ui.Get<Button>(f, "btnOk").PerformClick();
+			}));
+			Ui.Click(cal, "TodoButton_Click", Ui.Get<Button[]>(cal, "TodoBtn")[0]);
+			Ui.Answer(cal, Ui.On<TodoList>(f =>
+			{
+				Shift(f, 0, 0, 2);
+				Assert.Equal(7, VALMEMEXCalendar.GetFix(3, 4, 3));
+				Ui.Call(f, "ProcessDialogKey", Keys.Escape);
+			}));
+			Ui.Click(cal, "TodoButton_Click", Ui.Get<Button[]>(cal, "TodoBtn")[0]);
+			Assert.Equal(Empty, VALMEMEXCalendar.GetFix(3, 4, 3));
+			Assert.Equal(7, VALMEMEXCalendar.GetFix(3, 3, 3));
+			Assert.Equal("alt", VALMEMEXCalendar.GetCap(3, 3, 3));
+			TodoList todo = Ui.Get<TodoList>(cal, "todo");
+			Assert.Equal("1", Row(todo, 0, 0).InpMov.Text);
+			Assert.True(Row(todo, 0, 0).ChkVis.Checked);
 		}
 	}
 }
