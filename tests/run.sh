@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Builds and runs all tests, each test class in a test process of its own. Mono's drawing and X
-# libraries are not safe for the threads that the splash screen and the status timer start
-# beside the window's, and now and then a long test process dies inside them. A class whose
+# libraries are not safe for the thread that the splash screen starts beside the window's, and
+# now and then a long test process dies inside them. A class whose
 # process died (or hung) is run again, twice at most; a failed test is never run again.
 # DISPLAY must name an X server.
 set -u
