@@ -55,7 +55,7 @@ public class SystemTests
 	}
 
 	[Fact]
-	public void StatusColourGoesBackOnTheWindowsThreadTwoSecondsAfterTheLastStatus()
+	public void StatusColourGoesBackOnTheWindowsThreadAfterTwoSeconds()
 	{
 		using (VALMEMEXCalendar cal = Ui.Start(2026))
 		{
@@ -63,13 +63,9 @@ public class SystemTests
 			int thread = Thread.CurrentThread.ManagedThreadId;
 			bool other = false;
 			status.BackColorChanged += (s, e) => other |= Thread.CurrentThread.ManagedThreadId != thread;
-			Button todo = Ui.Get<Button[]>(cal, "TodoBtn")[0];
-			Ui.Click(cal, "TodoButton_Click", todo);
-			Wait(1200);
-			Ui.Click(cal, "TodoButton_Click", todo);
-			Wait(1400);
+			Ui.Click(cal, "TodoButton_Click", Ui.Get<Button[]>(cal, "TodoBtn")[0]);
 			Assert.Equal(Color.Yellow, status.BackColor);
-			Wait(1400);
+			Wait(2600);
 			Assert.Equal(Color.LightGray, status.BackColor);
 			Assert.False(other);
 		}

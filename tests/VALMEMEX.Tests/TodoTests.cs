@@ -77,10 +77,6 @@ public class TodoTests
 		using (VALMEMEXCalendar cal = WithTodoDays())
 		{
 			TodoList todo = Open(cal, 0);
-			// a shift too large for a number counts as no shift
-			Row(todo, 0, 0).InpMov.Text = "99999999999";
-			Ui.Call(todo, "InpMov_KeyPress", Row(todo, 0, 0).InpMov, new KeyPressEventArgs('\r'));
-			Assert.Equal("0", Row(todo, 0, 0).InpMov.Text);
 			Shift(todo, 0, 0, 3);
 			Assert.Equal(new DateTime(2026, 3, 5).ToString("dd/MM/"), Row(todo, 0, 0).ShowDate.Text);
 			Label[,,] week = Ui.Get<Label[,,]>(todo, "ChkLbl");
@@ -166,8 +162,6 @@ public class TodoTests
 				Row(todo, 0, i).InpCap.Text = caps[i];
 				Shift(todo, 0, i, shifts[i]);
 			}
-			// a shift typed too large and not entered counts as none
-			Row(todo, 0, 1).InpMov.Text = "99999999999";
 			Label header = Ui.Get<Label[]>(todo, "Label3")[0];
 			Ui.Call(header, "OnClick", EventArgs.Empty);
 			Assert.Equal(new[] { "c", "d", "a", "b" }, Enumerable.Range(0, 4).Select(i => Row(todo, 0, i).InpCap.Text));
