@@ -76,7 +76,6 @@ public class CalendarTests
 			Assert.Equal("", VALMEMEXCalendar.GetCap(12, 26, 3));
 			chkFix.Checked = true;
 			Assert.Equal("Boxing Day", VALMEMEXCalendar.GetCap(12, 26, 3));
-
 		}
 	}
 
