@@ -125,7 +125,7 @@ namespace VALMEMEX
 				Easter = EasterSunday(VALMEMEXCalendar.GLOB_iYear);
 
 				// reset all fix holidays
-				VALMEMEXCalendar.ResetFix(2);
+				VALMEMEXCalendar.ResetFix((int)VALMEMEXCalendar.Fix.eHoliFix);
 
 				DateTime dt;
 				int dt_day;
@@ -189,11 +189,11 @@ namespace VALMEMEX
 								}
 								// Only days whose slot 3 holds 1 are marked; the caption goes on
 								// slot 3 alone.
-								if (VALMEMEXCalendar.GetFix(dt_month, dt_day, 3) == 1)
+								if (VALMEMEXCalendar.GetFix(dt_month, dt_day, 3) == (int)VALMEMEXCalendar.Fix.eEmpty)
 								{
 									for (int x = 3; x >= 0; x--)
 									{
-										if (VALMEMEXCalendar.GetFix(dt_month, dt_day, x) == 1)
+										if (VALMEMEXCalendar.GetFix(dt_month, dt_day, x) == (int)VALMEMEXCalendar.Fix.eEmpty)
 										{
 											if (x == 3)
 											{

@@ -54,13 +54,13 @@ namespace VALMEMEX {
 		/// Room for 53 rows; GLOB_iActivity is used as an inclusive last index, so it must not
 		/// exceed 52.
 		/// </summary>
-		private Label[]			ColorLabel = new Label[53];
-		private Label[]			TextLabel =  new Label[53];
-		private CheckBox[]		chkAct = new CheckBox[53];
-		private CheckBox[]		chkDra = new CheckBox[53];
-		private CheckBox[]		chkTod = new CheckBox[53];
-		private bool[]			bDrawcal = new bool[53];
-		private bool[]			bTodo = new bool[53];
+		private Label[]			ColorLabel = new Label[VALMEMEXCalendar.GLOB_iActivitySum];
+		private Label[]			TextLabel =  new Label[VALMEMEXCalendar.GLOB_iActivitySum];
+		private CheckBox[]		chkAct = new CheckBox[VALMEMEXCalendar.GLOB_iActivitySum];
+		private CheckBox[]		chkDra = new CheckBox[VALMEMEXCalendar.GLOB_iActivitySum];
+		private CheckBox[]		chkTod = new CheckBox[VALMEMEXCalendar.GLOB_iActivitySum];
+		private bool[]			bDrawcal = new bool[VALMEMEXCalendar.GLOB_iActivitySum];
+		private bool[]			bTodo = new bool[VALMEMEXCalendar.GLOB_iActivitySum];
 
 
 		private System.ComponentModel.Container components = null;
@@ -179,7 +179,7 @@ namespace VALMEMEX {
 				int		iFixAct;
 
 				// Activity i is stored as the value i + 7, e.g. activity 0 as 7, activity 2 as 9.
-				iFixAct = i + 7;
+				iFixAct = i + (int)VALMEMEXCalendar.Fix.eVar;
 
 				bool		bFixActExist	= false;
 				bool		bFixDrawExist	= false;
@@ -196,7 +196,7 @@ namespace VALMEMEX {
 							bFixActExist = true;
 						
 						if (VALMEMEXCalendar.GetFix(month, day, 3) == iFixAct)
-							if (VALMEMEXCalendar.GetFix(month, day, 2) == 1) {
+							if (VALMEMEXCalendar.GetFix(month, day, 2) == (int)VALMEMEXCalendar.Fix.eEmpty) {
 								bFixDrawExist = true;
 								bDrawcal[i] = true;
 							}
@@ -753,11 +753,11 @@ namespace VALMEMEX {
 
 					// A DateTime is built only where column 0 is non-zero, so days such as 31
 					// April must hold zero there or the constructor throws.
-					if (VALMEMEXCalendar.GetFix(month, day, 0) != 0) {
+					if (VALMEMEXCalendar.GetFix(month, day, 0) != (int)VALMEMEXCalendar.Fix.eNoexist) {
 
 						dt = new DateTime(VALMEMEXCalendar.GLOB_iYear, month, day);
 
-						iFix = (VALMEMEXCalendar.GetFix(month, day, 2)) - 7;
+						iFix = VALMEMEXCalendar.GetFix(month, day, 2) - (int)VALMEMEXCalendar.Fix.eVar;
 						j = dt.DayOfYear;
 
 						if ((iFix >= 0) && (iFix <= VALMEMEXCalendar.GLOB_iActivity))

@@ -1359,10 +1359,10 @@ iRadioY = Y0;
 		}
 
 		/// <summary>
-		/// The dimensions are activity, day and row, sized like GLOB_iDaySum, GLOB_iDaySum and
+		/// The dimensions are activity, day and row, sized like GLOB_iActivitySum, GLOB_iDaySum and
 		/// GLOB_iTodoSum.
 		/// </summary>
-		internal static Model[,,] model = new VALMEMEX.TodoList.Model[53,53,30]; // last one (30) would be overwritting pro activ-exit todo.
+		internal static Model[,,] model = new Model[VALMEMEXCalendar.GLOB_iActivitySum, GLOB_iDaySum, GLOB_iTodoSum]; // last one (30) would be overwritting pro activ-exit todo.
 		internal struct Model {
 			internal bool bVisible;
 			internal string sCap;

@@ -10,9 +10,9 @@ namespace VALMEMEX {
 		/// Fixed at 53 rows, so VALMEMEXCalendar.GLOB_iActivity must stay at or below 52 for the loops
 		/// below.
 		/// </summary>
-		private System.Windows.Forms.Label[] ColorLabel = new Label[53];
-		private System.Windows.Forms.Label[] TextLabel = new Label[53];
-		private System.Windows.Forms.Button[] btnAct = new Button[53];
+		private System.Windows.Forms.Label[] ColorLabel = new Label[VALMEMEXCalendar.GLOB_iActivitySum];
+		private System.Windows.Forms.Label[] TextLabel = new Label[VALMEMEXCalendar.GLOB_iActivitySum];
+		private System.Windows.Forms.Button[] btnAct = new Button[VALMEMEXCalendar.GLOB_iActivitySum];
 		private System.Windows.Forms.Button btnCancel;
 		private System.Windows.Forms.Label lblColor;
 		private System.Windows.Forms.Label lblText;
@@ -85,7 +85,7 @@ namespace VALMEMEX {
 
 				// The button stays enabled only if GetFix(j, k, 3) returns i + 7 for some j in
 				// 1..12 and k in 1..31.
-				l_Fix = i + 7;
+				l_Fix = i + (int)VALMEMEXCalendar.Fix.eVar;
 				b_Assigned = false;
 				for (j = 1; j < 13; j++) {
 					for (k = 1; k < 32; k++) {

@@ -87,7 +87,7 @@ namespace VALMEMEX
 		Color colorKid1=Color.FromArgb(153,204,0);
 		Color colorKid2=Color.FromArgb(51,204,204);
 		// default activity colors
-		internal static Color[] colorVar=new Color[53];
+		internal static Color[] colorVar=new Color[GLOB_iActivitySum];
 
 		//// internal static
 		internal static TextBox[] InpText=new TextBox[GLOB_iActivitySum];
@@ -1149,7 +1149,7 @@ namespace VALMEMEX
 		
 		private void BuildTodoList()
 		{
-			for (int i=1;i<=30;i++)
+			for (int i=1;i<=TodoList.GLOB_iTodoSum;i++)
 			{
 				cboTodo.Items.Add(i.ToString());
 			}
@@ -1208,7 +1208,7 @@ namespace VALMEMEX
 				ColBtn[i].BorderStyle=BorderStyle.FixedSingle;
 				// Tag is 7 plus the row index, the kind number this activity's dates get in the
 				// calendar.
-				ColBtn[i].Tag = 7+i;
+				ColBtn[i].Tag = (int)Fix.eVar+i;
 				// add the textbox
 				InpText[i]=new TextBox();
 				InpText[i].Width=iWtext;
@@ -1217,7 +1217,7 @@ namespace VALMEMEX
 				InpText[i].AutoSize=false;
 				InpText[i].MaxLength=50;
 				InpText[i].TextAlign=HorizontalAlignment.Left;
-				InpText[i].Tag = 7+i;
+				InpText[i].Tag = (int)Fix.eVar+i;
 				InpText[i].Enter+=new EventHandler(InpText_Enter);
 				InpText[i].Leave+=new EventHandler(VALMEMEXCalendar_Leave);
 				// add the week
@@ -1253,7 +1253,7 @@ namespace VALMEMEX
 				GoBtn[i].Text=(i+1).ToString();
 				GoBtn[i].Click+=new EventHandler(GoButton_Click);
 				GoBtn[i].FlatStyle=FlatStyle.System;
-				GoBtn[i].Tag = 7+i;
+				GoBtn[i].Tag = (int)Fix.eVar+i;
 				// add the Todobutton
 				TodoBtn[i]=new Button();
 				TodoBtn[i].Size=lblTodo.Size;
@@ -1261,7 +1261,7 @@ namespace VALMEMEX
 				TodoBtn[i].Text=(i+1).ToString();
 				TodoBtn[i].Click+=new EventHandler(TodoButton_Click);
 				TodoBtn[i].FlatStyle=FlatStyle.System;
-				TodoBtn[i].Tag = 7+i;
+				TodoBtn[i].Tag = (int)Fix.eVar+i;
 				iYpos+=iHt+iDist;
 
 			}
@@ -1471,7 +1471,7 @@ namespace VALMEMEX
 			{
 				for (int i=iIndexOld;i>iIndexNew;i--)
 				{
-					ResetFix(i+7);
+					ResetFix((int)Fix.eVar+i);
 					todo.ModelClear(i,true);
 					ColBtn[i].Dispose();
 					GoBtn[i].Dispose();
@@ -1546,7 +1546,7 @@ namespace VALMEMEX
 			// generic color
 			ColBtnFix.CenterColor=colorFix;
 			ColBtnFix.BorderStyle=BorderStyle.FixedSingle;
-			ColBtnFix.Tag=2;
+			ColBtnFix.Tag=(int)Fix.eHoliFix;
 			// add the button itself
 			ColBtnPers.Size=lblColorPers.Size;
 			ColBtnPers.Location=lblColorPers.Location;
@@ -1555,7 +1555,7 @@ namespace VALMEMEX
 			// generic color
 			ColBtnPers.CenterColor=colorPers;
 			ColBtnPers.BorderStyle=BorderStyle.FixedSingle;
-			ColBtnPers.Tag=3;
+			ColBtnPers.Tag=(int)Fix.eHoliPers;
 			// add the button itself
 			ColBtnBirth.Size=lblColorBirth.Size;
 			ColBtnBirth.Location=lblColorBirth.Location;
@@ -1564,7 +1564,7 @@ namespace VALMEMEX
 			// generic color
 			ColBtnBirth.CenterColor=colorBirth;
 			ColBtnBirth.BorderStyle=BorderStyle.FixedSingle;
-			ColBtnBirth.Tag=4;
+			ColBtnBirth.Tag=(int)Fix.eHoliBirth;
 			// add the button itself
 			ColBtnKid1.Size=lblColorKid1.Size;
 			ColBtnKid1.Location=lblColorKid1.Location;
@@ -1573,7 +1573,7 @@ namespace VALMEMEX
 			// generic color
 			ColBtnKid1.CenterColor=colorKid1;
 			ColBtnKid1.BorderStyle=BorderStyle.FixedSingle;
-			ColBtnKid1.Tag=5;
+			ColBtnKid1.Tag=(int)Fix.eHoliKid1;
 			// add the button itself
 			ColBtnKid2.Size=lblColorKid2.Size;
 			ColBtnKid2.Location=lblColorKid2.Location;
@@ -1582,7 +1582,7 @@ namespace VALMEMEX
 			// generic color
 			ColBtnKid2.CenterColor=colorKid2;
 			ColBtnKid2.BorderStyle=BorderStyle.FixedSingle;
-			ColBtnKid2.Tag=6;
+			ColBtnKid2.Tag=(int)Fix.eHoliKid2;
 			tabControl.ResumeLayout();
 			tabFix.Controls.Add(ColBtnFix);
 			tabFix.Controls.Add(ColBtnPers);
@@ -1610,45 +1610,45 @@ namespace VALMEMEX
 				{
 					// Tags 2 to 6 are the holiday kinds and equal their Fix values. All other tags
 					// are 7 plus the activity row.
-					case 2:
+					case (int)Fix.eHoliFix:
 						log.WriteLog("color HoliFix click\r\n");
 						colorFix=pos.Color;
-						RepaintBack(2,colorFix);
+						RepaintBack((int)Fix.eHoliFix,colorFix);
 						txtPers.Focus();
 						break;
-					case 3:
+					case (int)Fix.eHoliPers:
 						log.WriteLog("color HoliPers click\r\n");
 						colorPers=pos.Color;
-						RepaintBack(3,colorPers);
+						RepaintBack((int)Fix.eHoliPers,colorPers);
 						txtPers.Focus();
 						break;
-					case 4:
+					case (int)Fix.eHoliBirth:
 						log.WriteLog("color HoliBirth click\r\n");
 						colorBirth=pos.Color;
-						RepaintBack(4,colorBirth);
+						RepaintBack((int)Fix.eHoliBirth,colorBirth);
 						txtBirth.Focus();
 						break;
-					case 5:
+					case (int)Fix.eHoliKid1:
 						log.WriteLog("color HoliKid1 click\r\n");
 						colorKid1=pos.Color;
-						RepaintBack(5,colorKid1);
+						RepaintBack((int)Fix.eHoliKid1,colorKid1);
 						txtPers.Focus();
 						break;
-					case 6:
+					case (int)Fix.eHoliKid2:
 						log.WriteLog("color HoliKid2 click\r\n");
 						colorKid2=pos.Color;
-						RepaintBack(6,colorKid2);
+						RepaintBack((int)Fix.eHoliKid2,colorKid2);
 						txtPers.Focus();
 						break;
 					default:
 						int i;
-						i=(int)button.Tag-7;
+						i=(int)button.Tag-(int)Fix.eVar;
 						log.WriteLog("color activity "+i.ToString()+" click\r\n");
 						colorVar[i]=pos.Color;
 						// Focusing the row's text box makes this activity the target of the next
 						// calendar click.
 						InpText[i].Focus();
-						RepaintBack(7+i, colorVar[i]);
+						RepaintBack((int)Fix.eVar+i, colorVar[i]);
 						break;
 				}
 			}
@@ -1839,7 +1839,7 @@ namespace VALMEMEX
 				// GLOB_iLastTextFocus tells which input was used last: 3 personal holidays, 4
 				// birthdays, 7 and above the activity row plus 7. After a tab change it is 0 and a
 				// left click sets nothing.
-				if (GLOB_iLastTextFocus==3)
+				if (GLOB_iLastTextFocus==(int)Fix.eHoliPers)
 				{
 					log.WriteLog("leftclick holipers "+iDay.ToString()+"."+iMonth.ToString()+".\r\n");
 					if (chkPers.Checked)
@@ -1861,7 +1861,7 @@ namespace VALMEMEX
 						}
 					}
 				}
-				if (GLOB_iLastTextFocus==4)
+				if (GLOB_iLastTextFocus==(int)Fix.eHoliBirth)
 				{
 					log.WriteLog("leftclick holibirth "+iDay.ToString()+"."+iMonth.ToString()+".\r\n");
 					if (chkBirth.Checked)
@@ -1880,7 +1880,7 @@ namespace VALMEMEX
 						}
 					}
 				}
-				if (GLOB_iLastTextFocus>=7)
+				if (GLOB_iLastTextFocus>=(int)Fix.eVar)
 				{
 					menuNormal=new MenuItem("normal");
 					menuTodo=new MenuItem("todo");
@@ -1942,7 +1942,7 @@ namespace VALMEMEX
 			int iMonth=cal.iMonth;
 			// The target activity is the one whose text box had the focus last; that box's Tag is
 			// 7 plus the row index.
-			int iAct=GLOB_iLastTextFocus-7;
+			int iAct=GLOB_iLastTextFocus-(int)Fix.eVar;
 			log.WriteLog("linksclick normal activity "+iAct.ToString()+" "+iDay.ToString()+"."+iMonth.ToString()+".\r\n");
 			for (int iSub=3;iSub>=0;iSub--)
 			{
@@ -1953,7 +1953,7 @@ namespace VALMEMEX
 					{
 						SetCap(iMonth,iDay,iSub,InpText[iAct].Text,"");
 					}
-					SetFix(iMonth,iDay,iSub,7+iAct);
+					SetFix(iMonth,iDay,iSub,(int)Fix.eVar+iAct);
 					SetColor(iMonth,iDay,iSub,colorVar[iAct]);
 				}
 			}
@@ -1968,7 +1968,7 @@ namespace VALMEMEX
 			Cal cal=(Cal)lbl.Tag;
 			int iDay=cal.iDay;
 			int iMonth=cal.iMonth;
-			int iAct=GLOB_iLastTextFocus-7;
+			int iAct=GLOB_iLastTextFocus-(int)Fix.eVar;
 			log.WriteLog("linksclick todo activity "+iAct.ToString()+" "+iDay.ToString()+"."+iMonth.ToString()+".\r\n");
 			for (int iSub=3;iSub>=0;iSub--)
 			{
@@ -1979,7 +1979,7 @@ namespace VALMEMEX
 					{
 						SetCap(iMonth,iDay,iSub,InpText[iAct].Text,"");
 					}
-					SetFix(iMonth,iDay,iSub,7+iAct);
+					SetFix(iMonth,iDay,iSub,(int)Fix.eVar+iAct);
 					SetColor(iMonth,iDay,iSub,colorVar[iAct]);
 				}
 			}
@@ -2411,7 +2411,7 @@ namespace VALMEMEX
 				int iMon;
 				// This child's previous marks are cleared before the dates of the new entry are
 				// set.
-				ResetFix(5);
+				ResetFix((int)Fix.eHoliKid1);
 				System.IO.StreamReader sr = System.IO.File.OpenText(GLOB_AppDir+GLOB_HolidayDir+GLOB_SchoolFn+GLOB_sYear+GLOB_SchoolEx);
 				while ((sText =sr.ReadLine())!=null)
 				{
@@ -2488,7 +2488,7 @@ namespace VALMEMEX
 				bool bFound=false;
 				int iVal;
 				int iMon;
-				ResetFix(6);
+				ResetFix((int)Fix.eHoliKid2);
 				System.IO.StreamReader sr = System.IO.File.OpenText(GLOB_AppDir+GLOB_HolidayDir+GLOB_SchoolFn+GLOB_sYear+GLOB_SchoolEx);
 				while ((sText =sr.ReadLine())!=null)
 				{
@@ -2555,7 +2555,7 @@ namespace VALMEMEX
 				ColBtnFix.BackColor=Color.WhiteSmoke;
 				comboFix.Enabled=true;
 				// The country handler runs again, because unchecking removed the public holidays
-				// with ResetFix(2).
+				// with ResetFix(Fix.eHoliFix).
 				comboFix_SelectedIndexChanged(comboFix,System.EventArgs.Empty);
 			}
 			else
@@ -2564,7 +2564,7 @@ namespace VALMEMEX
 				ColBtnFix.Enabled=false;
 				ColBtnFix.BackColor=Color.LightGray;
 				comboFix.Enabled=false;
-				ResetFix(2);
+				ResetFix((int)Fix.eHoliFix);
 			}
 
 		}
@@ -2578,7 +2578,7 @@ namespace VALMEMEX
 			if (chkPers.Checked)
 			{
 				log.WriteLog("chkPers geändert ein\r\n");
-				LoadHoli(3);
+				LoadHoli((int)Fix.eHoliPers);
 			}
 			else
 			{
@@ -2586,8 +2586,8 @@ namespace VALMEMEX
 
 				// The dates are backed up before removal, so checking the box again restores them
 				// with their captions.
-				SaveHoli(3);
-				ResetFix(3);
+				SaveHoli((int)Fix.eHoliPers);
+				ResetFix((int)Fix.eHoliPers);
 			}
 		}
 		private void chkBirth_Click(object sender, System.EventArgs e)
@@ -2595,14 +2595,14 @@ namespace VALMEMEX
 			if (chkBirth.Checked)
 			{
 				log.WriteLog("chkBirth geändert ein\r\n");
-				LoadHoli(4);
+				LoadHoli((int)Fix.eHoliBirth);
 			}
 			else
 			{
 				log.WriteLog("chkBirth geändert aus\r\n");
 
-				SaveHoli(4);
-				ResetFix(4);
+				SaveHoli((int)Fix.eHoliBirth);
+				ResetFix((int)Fix.eHoliBirth);
 			}
 		}
 
@@ -2652,7 +2652,7 @@ namespace VALMEMEX
 				ColBtnKid1.Enabled=false;
 				ColBtnKid1.BackColor=Color.LightGray;
 				comboKid1.Enabled=false;
-				ResetFix(5);
+				ResetFix((int)Fix.eHoliKid1);
 			}
 		}
 
@@ -2672,7 +2672,7 @@ namespace VALMEMEX
 				ColBtnKid2.Enabled=false;
 				ColBtnKid2.BackColor=Color.LightGray;
 				comboKid2.Enabled=false;
-				ResetFix(6);
+				ResetFix((int)Fix.eHoliKid2);
 			}
 		}
 		#endregion
@@ -2689,11 +2689,11 @@ namespace VALMEMEX
 		}
 		private void txtPers_Enter(object sender, System.EventArgs e)
 		{
-			GLOB_iLastTextFocus=3;
+			GLOB_iLastTextFocus=(int)Fix.eHoliPers;
 		}
 		private void txtBirth_Enter(object sender, System.EventArgs e)
 		{
-			GLOB_iLastTextFocus=4;
+			GLOB_iLastTextFocus=(int)Fix.eHoliBirth;
 		}
 		private void InpText_Enter(object sender, System.EventArgs e)
 		{
@@ -2738,7 +2738,7 @@ namespace VALMEMEX
 			// The Tag of every row control is 7 plus the row index, the same number the calendar
 			// stores as iFix for this activity's dates.
 			iActFix=(int)button.Tag;
-			i=iActFix-7;
+			i=iActFix-(int)Fix.eVar;
 			log.WriteLog("Go click "+i.ToString()+CRLF);
 			InpText[i].Focus();
 			bool bCancel=false;
@@ -2972,7 +2972,7 @@ namespace VALMEMEX
 			int iTag;
 			Button obj=(Button)sender;
 			iTag=(int)obj.Tag;
-			i=iTag-7;
+			i=iTag-(int)Fix.eVar;
 			log.WriteLog("Todo click "+i.ToString()+CRLF);
 			InpText[i].Focus();
 			// now get a list and its items to fill the combobox with			
@@ -3691,7 +3691,7 @@ namespace VALMEMEX
 							{
 								switch(iFix)
 								{
-									case 3:
+									case (int)Fix.eHoliPers:
 										if (iSub==3)
 										{
 											SetCap(iMon,iTag,iSub,Backup[iMon,iTag].sCap,"");
@@ -3699,7 +3699,7 @@ namespace VALMEMEX
 										SetFix(iMon,iTag,iSub,(int)Fix.eHoliPers);
 										SetColor(iMon,iTag,iSub,colorPers);
 										break;
-									case 4:
+									case (int)Fix.eHoliBirth:
 										if (iSub==3)
 										{
 											SetCap(iMon,iTag,iSub,Backup[iMon,iTag].sCap,"");
@@ -3993,7 +3993,7 @@ namespace VALMEMEX
 						for(int ii=0;ii<=GLOB_iActivity;ii++)
 						{
 							// only if match try to convert
-							if ((GetFix(iMon,iTag,2)-7)==ii)
+							if ((GetFix(iMon,iTag,2)-(int)Fix.eVar)==ii)
 							{
 								dt=new System.DateTime(GLOB_iYear,iMon,iTag);
 								// insert it into the arraylist
