@@ -96,9 +96,9 @@ namespace VALMEMEX
 			ArrayList arryCountry = new ArrayList();
 			// The first entry is always the placeholder, even when the file is missing.
 			arryCountry.Add("<empty>");
-			if (System.IO.File.Exists(VALMEMEXCalendar.GLOB_AppDir + @"\Holiday\fix-holiday.txt") == true)
+			if (System.IO.File.Exists(VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_HolidayDir + VALMEMEXCalendar.GLOB_HolidayFn) == true)
 			{
-				StreamReader objFile1 = System.IO.File.OpenText(VALMEMEXCalendar.GLOB_AppDir + @"\Holiday\fix-holiday.txt");
+				StreamReader objFile1 = System.IO.File.OpenText(VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_HolidayDir + VALMEMEXCalendar.GLOB_HolidayFn);
 				while ((sLine = objFile1.ReadLine()) != null)
 				{
 					if (sLine.IndexOf(sTrennString) < 0 && sLine != "")
@@ -113,7 +113,7 @@ namespace VALMEMEX
 
 		internal void CountryChanged(string sCountry)
 		{
-			if (System.IO.File.Exists(VALMEMEXCalendar.GLOB_AppDir + @"\Holiday\fix-holiday.txt") == true)
+			if (System.IO.File.Exists(VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_HolidayDir + VALMEMEXCalendar.GLOB_HolidayFn) == true)
 			{
 				string sLine;
 				string sTrennString = ",";
@@ -132,7 +132,7 @@ namespace VALMEMEX
 				int dt_month;
 				string sText;
 
-				StreamReader objFile = System.IO.File.OpenText(VALMEMEXCalendar.GLOB_AppDir + @"\Holiday\fix-holiday.txt");
+				StreamReader objFile = System.IO.File.OpenText(VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_HolidayDir + VALMEMEXCalendar.GLOB_HolidayFn);
 				while ((sLine = objFile.ReadLine()) != null)
 				{
 					// Split into at most 6 parts, so the description of a rule line may itself

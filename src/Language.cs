@@ -30,7 +30,7 @@ namespace VALMEMEX
             string sDefLang;
 
             ArrayList oList = new ArrayList();
-            DirectoryInfo oDir = new DirectoryInfo(VALMEMEXCalendar.GLOB_AppDir + @"\Language");
+            DirectoryInfo oDir = new DirectoryInfo(VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_LanguageDir);
             if (oDir.Exists)
             {
                 FileInfo[] aMyFile = oDir.GetFiles("*.txt");
@@ -66,7 +66,7 @@ namespace VALMEMEX
 
             // The file is opened and scanned from the top on every call, and the first matching
             // key wins.
-            sFilename = VALMEMEXCalendar.GLOB_AppDir + @"\Language\" + VALMEMEXCalendar.GLOB_sLanguage + ".txt";
+            sFilename = VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_LanguageDir + "\\" + VALMEMEXCalendar.GLOB_sLanguage + ".txt";
             if (File.Exists(sFilename))
             {
                 String sCorrName;

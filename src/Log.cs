@@ -20,7 +20,7 @@ namespace VALMEMEX
 		/// </summary>
 		public void WriteLog( String sLog )
 		{
-			DirectoryInfo dir = new DirectoryInfo( VALMEMEXCalendar.GLOB_AppDir + "\\Save" );
+			DirectoryInfo dir = new DirectoryInfo( VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_SaveDir );
 			if( false == dir.Exists )
 			{
 				dir.Create();

@@ -554,12 +554,12 @@ namespace VALMEMEX {
 		private void btnText_Click(object sender, System.EventArgs e) {
 
 			// The folder is created first so the dialog can open in it.
-			DirectoryInfo dir = new DirectoryInfo(VALMEMEXCalendar.GLOB_AppDir + @"\Report");
+			DirectoryInfo dir = new DirectoryInfo(VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_ReportDir);
 
 			if (!dir.Exists)
 				dir.Create();
 
-			txtSave.InitialDirectory = VALMEMEXCalendar.GLOB_AppDir + @"\Report";
+			txtSave.InitialDirectory = VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_ReportDir;
 
 			if (txtSave.ShowDialog() == DialogResult.OK) {
 
@@ -605,12 +605,12 @@ namespace VALMEMEX {
 
 		private void btnExcel_Click(object sender, System.EventArgs e) {
 
-			DirectoryInfo dir = new DirectoryInfo(VALMEMEXCalendar.GLOB_AppDir + @"\Report");
+			DirectoryInfo dir = new DirectoryInfo(VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_ReportDir);
 
 			if (!dir.Exists)
 				dir.Create();
 
-			excelSave.InitialDirectory = VALMEMEXCalendar.GLOB_AppDir + @"\Report";
+			excelSave.InitialDirectory = VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_ReportDir;
 
 			if (excelSave.ShowDialog() == DialogResult.OK) {
 
@@ -655,12 +655,12 @@ namespace VALMEMEX {
 
 		private void btnOutlook_Click(object sender, System.EventArgs e) {
 
-			DirectoryInfo dir = new DirectoryInfo(VALMEMEXCalendar.GLOB_AppDir + @"\Report");
+			DirectoryInfo dir = new DirectoryInfo(VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_ReportDir);
 
 			if (!dir.Exists)
 				dir.Create();
 
-			outlookSave.InitialDirectory = VALMEMEXCalendar.GLOB_AppDir + @"\Report";
+			outlookSave.InitialDirectory = VALMEMEXCalendar.GLOB_AppDir + VALMEMEXCalendar.GLOB_ReportDir;
 
 			if (outlookSave.ShowDialog() == DialogResult.OK) {
 

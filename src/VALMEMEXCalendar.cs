@@ -4088,7 +4088,7 @@ namespace VALMEMEX
 			}
 			else
 			{
-				status.WriteStatus(lblStatus,GLOB_SchoolFn+GLOB_sYear+".txt not found!",Color.Yellow);
+				status.WriteStatus(lblStatus,GLOB_SchoolFn+GLOB_sYear+GLOB_SchoolEx+" not found!",Color.Yellow);
 			}
 		}
 		// buy button clicked
