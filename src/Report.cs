@@ -133,7 +133,7 @@ namespace VALMEMEX {
 				
 				// PreferredWidth follows the text, so characters are cut one at a time until
 				// the label fits its column.
-				while ((TextLabel[i].PreferredWidth) > wLab) { // cut until fits
+				while (TextLabel[i].PreferredWidth > wLab) { // cut until fits
 					text = text.Substring(0, text.Length - 1); // remove last char
 					TextLabel[i].Text = text;
 				}
@@ -783,11 +783,11 @@ namespace VALMEMEX {
 
 			for (int i = 0; i <= VALMEMEXCalendar.GLOB_iActivity; i++)
 				if (chkDra[i].Checked)
-					for (j = 0; j < (VALMEMEXCalendar.DayListTodo[i]).Count; j++)
+					for (j = 0; j < VALMEMEXCalendar.DayListTodo[i].Count; j++)
 						for (int k = 0; k <= VALMEMEXCalendar.GLOB_iTodo; k++)
 							if (TodoList.model[i, j, k].bVisible) {
 
-								dt = ((DateTime) (VALMEMEXCalendar.DayListTodo[i])[j]).Date;
+								dt = ((DateTime) VALMEMEXCalendar.DayListTodo[i][j]).Date;
 
 								dt = dt.AddDays(TodoList.model[i, j, k].iMov);
 								iFix = dt.DayOfYear;
@@ -806,11 +806,11 @@ namespace VALMEMEX {
 			// copy todo
 			for (int i = 0; i <= VALMEMEXCalendar.GLOB_iActivity; i++)
 				if (chkTod[i].Checked)
-					for (j = 0; j < (VALMEMEXCalendar.DayListTodo[i]).Count; j++)
+					for (j = 0; j < VALMEMEXCalendar.DayListTodo[i].Count; j++)
 						for (int k = 0; k <= VALMEMEXCalendar.GLOB_iTodo; k++)
-							if ((TodoList.model[i, j, k].sCap) != "") { // todo is printed even if embedded
+							if (TodoList.model[i, j, k].sCap != "") { // todo is printed even if embedded
 
-								dt = ((DateTime) (VALMEMEXCalendar.DayListTodo[i])[j]).Date;
+								dt = ((DateTime) VALMEMEXCalendar.DayListTodo[i][j]).Date;
 								dt = dt.AddDays(TodoList.model[i, j, k].iMov);
 								iFix = dt.DayOfYear;
 

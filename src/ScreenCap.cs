@@ -42,7 +42,7 @@ namespace VALMEMEX
             // The caption box sits 6 px right of and 3 px below field CalFld[1, 29, 3]. It is 5
             // widths of CalFld[1, 29, 0] wide and 2 of its heights plus 4 px high.
             float h = VALMEMEXCalendar.CalFld[1, 29, 3].Location.X + VALMEMEXCalendar.CalFld[1, 29, 3].Width + 6;
-            float i = VALMEMEXCalendar.CalFld[1, 29, 3].Location.Y + VALMEMEXCalendar.CalFld[1, 29, 3].Height + 3; ;
+            float i = VALMEMEXCalendar.CalFld[1, 29, 3].Location.Y + VALMEMEXCalendar.CalFld[1, 29, 3].Height + 3;
             float j = VALMEMEXCalendar.CalFld[1, 29, 0].Width * 5;
             float k = VALMEMEXCalendar.CalFld[1, 29, 0].Height * 2 + 4;
             RectangleF oRectangleF = new RectangleF(h, i, j, k);
@@ -76,7 +76,7 @@ namespace VALMEMEX
             IntPtr dc2 = gMem.GetHdc();
 
             // This copies the pixels the panel currently shows on screen into the bitmap.
-            BitBlt(dc2, 0, 0, pnl.Width, pnl.Height, dc1, 0, 0, 13369376);
+            BitBlt(dc2, 0, 0, pnl.Width, pnl.Height, dc1, 0, 0, (int)CopyPixelOperation.SourceCopy);
 
             // Each HDC is released before its Graphics is disposed, because a Graphics cannot be
             // used between GetHdc and ReleaseHdc.

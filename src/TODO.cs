@@ -120,8 +120,8 @@ namespace VALMEMEX {
 			GLOB_iCurrentAct = iActivity;
 			// DayListTodo holds the activity's current dates; DayListBack holds the dates the
 			// model rows were last saved for.
-			GLOB_iDay = (int)VALMEMEXCalendar.DayListTodo[GLOB_iCurrentAct].Count;
-			GLOB_iBack = (int)VALMEMEXCalendar.DayListBack[GLOB_iCurrentAct].Count;
+			GLOB_iDay = VALMEMEXCalendar.DayListTodo[GLOB_iCurrentAct].Count;
+			GLOB_iBack = VALMEMEXCalendar.DayListBack[GLOB_iCurrentAct].Count;
 
 			ChangeLanguage();
 			// Build Header
@@ -629,7 +629,7 @@ namespace VALMEMEX {
 			point  = lblCap.Location;	X3 = point.X;
 			point  = lblMov.Location;	X4 = point.X;
 			point  = lblDate.Location;	X5 = point.X;
-			point  = lblRun.Location;	Y1 = (int)point.Y;
+			point  = lblRun.Location;	Y1 = point.Y;
 			iRunWidth  = lblRun.Width;
 			iVisWidth  = lblVis.Width;
 			iCapWidth  = lblCap.Width;
@@ -713,7 +713,7 @@ namespace VALMEMEX {
 					todo[tabDayIndex,i].InpMov.Location = new Point(X4, iTop);
 					todo[tabDayIndex,i].InpMov.AutoSize = false;
 					todo[tabDayIndex,i].InpMov.TextAlign = HorizontalAlignment.Right;
-					todo[tabDayIndex,i].InpMov.Tag = tabDayIndex.ToString()+","+i.ToString();;
+					todo[tabDayIndex,i].InpMov.Tag = tabDayIndex.ToString()+","+i.ToString();
 					todo[tabDayIndex,i].InpMov.KeyPress += new KeyPressEventHandler(this.InpMov_KeyPress);
 					todo[tabDayIndex,i].InpMov.LostFocus += new System.EventHandler(this.InpMov_LostFocus);
 					todo[tabDayIndex,i].ShowDate = new Label();
@@ -778,8 +778,8 @@ namespace VALMEMEX {
 			int X0, Y0, iChkWidth, iChkHeight, i2, i3;
 			int iRadioX, iRadioY;
 			Point point;
-			point  = lblCheck.Location;	X0 = (int)point.X;
-			Y0 = (int)lblCheck.Location.Y;
+			point  = lblCheck.Location;	X0 = point.X;
+			Y0 = lblCheck.Location.Y;
 			iChkWidth  = lblCheck.Width;
 			iChkHeight = lblCheck.Height;
 
@@ -1009,7 +1009,7 @@ iRadioY = Y0;
 		private void SetDay(int dtMonth, int dtDay, int iDay, int iTodo) {
 			VALMEMEXCalendar.SetCap(dtMonth, dtDay, 3, todo[iDay,iTodo].InpCap.Text, "");
 			// The fix value is offset by the activity index: eVar is activity 0, activity i is 7+i.
-			VALMEMEXCalendar.SetFix(dtMonth, dtDay, 3, (VALMEMEXCalendar.Fix)((int)VALMEMEXCalendar.Fix.eVar + GLOB_iCurrentAct));
+			VALMEMEXCalendar.SetFix(dtMonth, dtDay, 3, (int)VALMEMEXCalendar.Fix.eVar + GLOB_iCurrentAct);
 			VALMEMEXCalendar.SetColor(dtMonth, dtDay, 3, VALMEMEXCalendar.colorVar[GLOB_iCurrentAct]);
 		}
 
@@ -1140,7 +1140,7 @@ iRadioY = Y0;
 				// DayListBack is rebuilt so the copied model rows line up with each activity's
 				// current dates.
 				VALMEMEXCalendar.DayListBack[j].Clear();
-				for(int i = 0; i < (int)VALMEMEXCalendar.DayListTodo[j].Count && i < GLOB_iDaySum; i++) {
+				for(int i = 0; i < VALMEMEXCalendar.DayListTodo[j].Count && i < GLOB_iDaySum; i++) {
 					VALMEMEXCalendar.DayListBack[j].Add(VALMEMEXCalendar.DayListTodo[j][i]);
 					for(int x = 0; x <= VALMEMEXCalendar.GLOB_iTodo; x++) {
 						if(j == GLOB_iCurrentAct) {

@@ -321,8 +321,7 @@ namespace VALMEMEX
 		protected override void Dispose( bool disposing )
 		{
 			log.WriteLog("Ende =========================== "); 
-			System.DateTime DS = System.DateTime.Now;
-			log.WriteLog(DS.ToString()+CRLF); 
+			log.WriteLog(System.DateTime.Now.ToString()+CRLF); 
 			if( disposing )
 			{
 				if(components != null)
@@ -1082,8 +1081,7 @@ namespace VALMEMEX
 			GLOB_AppDir=Application.StartupPath;
 			// Write the log file
 			log.WriteLog("Start ========================== "); 
-			System.DateTime DS = System.DateTime.Now;
-			log.WriteLog(DS.ToString()+CRLF); 
+			log.WriteLog(System.DateTime.Now.ToString()+CRLF); 
 			Application.EnableVisualStyles();
 			Application.DoEvents();
 			VALMEMEXCalendar cal=new VALMEMEXCalendar();
@@ -1184,7 +1182,7 @@ namespace VALMEMEX
 			iXweek=lblWeek.Location.X;
 			iXcycl=lblCycl.Location.X;
 			iXsum=lblSum.Location.X;
-            iYbase = (lblText.Location.Y);
+            iYbase = lblText.Location.Y;
 			iWtext=lblText.Width;
 			iWweek=lblWeek.Width;
 			iWcycl=lblCycl.Width;
@@ -1192,7 +1190,7 @@ namespace VALMEMEX
 			iHt=lblText.Height;
             // Rows are stacked with a gap of 4, so row n starts n*(height+4) below the first and
             // rows added later line up. With a height of 20, row 3 starts 72 lower.
-            iYpos = iYbase + (iBegin - 0) * (iHt + iDist);
+            iYpos = iYbase + iBegin * (iHt + iDist);
 			this.tabVar.SuspendLayout();
 			for (int i=iBegin;i<=iEnd;i++)
 			{
@@ -1300,8 +1298,7 @@ namespace VALMEMEX
 			int iXl;
 			int iYl;
 			int iXv;
-			System.Drawing.Point point = lblCheck.Location;	
-			iX=point.X;
+			iX=lblCheck.Location.X;
 			iY=lblCheck.Location.Y;
 			iXl=lblCheck.Width;
 			iYl=lblCheck.Height;
@@ -1679,8 +1676,8 @@ namespace VALMEMEX
 
 			Size size=panelTop.Size;
 			// calculate the cal size
-			iWidth=(size.Width-iDista2-13*(iDist))/12;
-			iHeight=(size.Height-iYpos-32*(iDista))/31;	
+			iWidth=(size.Width-iDista2-13*iDist)/12;
+			iHeight=(size.Height-iYpos-32*iDista)/31;	
 			// store initial pos stuff
 			iXform=iDista2;
 			iYform=iYpos;
@@ -2401,10 +2398,7 @@ namespace VALMEMEX
 				// return var
 				string sText;
 				string sTempOld=",";
-				// switchers found
-				string sTemp;
-				sTemp=sTempOld;
-				char[] cMonatsArray=sTemp.ToCharArray() ;
+				char[] cMonatsArray=sTempOld.ToCharArray() ;
 				string[] sMonatsSub=null;
 				bool bFound=false;
 				int iVal;
@@ -2415,8 +2409,8 @@ namespace VALMEMEX
 				System.IO.StreamReader sr = System.IO.File.OpenText(GLOB_AppDir+GLOB_HolidayDir+GLOB_SchoolFn+GLOB_sYear+GLOB_SchoolEx);
 				while ((sText =sr.ReadLine())!=null)
 				{
-					// if sTemp found - skip the row
-					if (sText.IndexOf(sTemp)==-1)
+					// if sTempOld found - skip the row
+					if (sText.IndexOf(sTempOld)==-1)
 					{
 						// A name line switches reading on for its own entry and off for every
 						// other entry.
@@ -2480,10 +2474,7 @@ namespace VALMEMEX
 				// return var
 				string sText;
 				string sTempOld=",";
-				// switchers found
-				string sTemp;
-				sTemp=sTempOld;
-				char[] cMonatsArray=sTemp.ToCharArray() ;
+				char[] cMonatsArray=sTempOld.ToCharArray() ;
 				string[] sMonatsSub=null;
 				bool bFound=false;
 				int iVal;
@@ -2492,8 +2483,8 @@ namespace VALMEMEX
 				System.IO.StreamReader sr = System.IO.File.OpenText(GLOB_AppDir+GLOB_HolidayDir+GLOB_SchoolFn+GLOB_sYear+GLOB_SchoolEx);
 				while ((sText =sr.ReadLine())!=null)
 				{
-					// if sTemp found - skip the row
-					if (sText.IndexOf(sTemp)==-1)
+					// if sTempOld found - skip the row
+					if (sText.IndexOf(sTempOld)==-1)
 					{
 						if (sText.CompareTo(comboKid2.SelectedItem)==0)
 						{
@@ -2729,7 +2720,6 @@ namespace VALMEMEX
 			int iDow;
 			int iActSum;
 			bool bInter;
-			int iyr=GLOB_iYear;
 			System.DateTime mLocalDate;
 			CultureInfo myCI = new CultureInfo("de-DE");
 			CalendarWeekRule myCWR = myCI.DateTimeFormat.CalendarWeekRule;
@@ -2771,7 +2761,6 @@ namespace VALMEMEX
 					return;
 				}
 			}
-			// 1.3 extended section
 			ResetFix(iActFix);
 			todo.ResetTodoVisible(i);
 			iChkSum=0;
@@ -2833,7 +2822,7 @@ namespace VALMEMEX
 					// Dates this year lacks are skipped, so no DateTime is built for them.
 					if (GetFix(iMon,iTag,3)!=(int)Fix.eNoexist)
 					{
-						mLocalDate=new System.DateTime(iyr,iMon,iTag);
+						mLocalDate=new System.DateTime(GLOB_iYear,iMon,iTag);
 						// Week numbers follow the same de-DE rules as the numbers shown in
 						// sub-field 2, so the entered week matches the one the user sees.
 						iWeeky=myCal.GetWeekOfYear(mLocalDate, myCWR, myFirstDOW);
@@ -3007,8 +2996,7 @@ namespace VALMEMEX
 			binLoad.InitialDirectory=GLOB_AppDir+GLOB_SaveDir;
 			if (binLoad.ShowDialog()==DialogResult.OK)
 			{
-				string sFilename=binLoad.FileName;
-				LoadBin(sFilename);
+				LoadBin(binLoad.FileName);
 			}
 		}
 		private void btnSave_Click(object sender, System.EventArgs e)
@@ -4125,7 +4113,6 @@ namespace VALMEMEX
 		// change selected
 		private void cmbLanguage_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			new Language();
 			// my local value
 			GLOB_sLanguage=(string)cmbLanguage.SelectedItem;
 			btnInfo.Focus();
