@@ -46,7 +46,7 @@ namespace VALMEMEX {
 		/// <summary>
 		/// Separator for the list export; it is ";" in cultures whose decimal mark is a comma.
 		/// </summary>
-		private string			iLS = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+		private string			sListSeparator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
 
 		private Status			status = new Status();
 
@@ -524,10 +524,10 @@ namespace VALMEMEX {
 		
 		private void ChkDrawcal_CheckedChanged(object sender, System.EventArgs e) {
 
-			CheckBox	button = (CheckBox) sender;
-			int			i = (int) button.Tag;
+			CheckBox	box = (CheckBox) sender;
+			int			i = (int) box.Tag;
 
-			if (button.Checked)
+			if (box.Checked)
 				chkTod[i].Enabled = false;
 			else
 				if (bTodo[i])
@@ -537,10 +537,10 @@ namespace VALMEMEX {
 
 		private void ChkTodo_CheckedChanged(object sender, System.EventArgs e) {
 
-			CheckBox	button = (CheckBox) sender;
-			int			i = (int) button.Tag;
+			CheckBox	box = (CheckBox) sender;
+			int			i = (int) box.Tag;
 
-			if (button.Checked)
+			if (box.Checked)
 				chkDra[i].Enabled = false;
 			else
 				if (bDrawcal[i])
@@ -625,16 +625,16 @@ namespace VALMEMEX {
 					// opens the file in columns, unlike the text export, which always uses commas.
 					using (StreamWriter wrt = new StreamWriter(sFile, false, Encoding.Default)) {
 
-						wrt.Write("date"); wrt.Write(iLS); wrt.Write("day"); wrt.Write(iLS); wrt.Write("event"); wrt.Write(iLS); wrt.WriteLine("todo");
+						wrt.Write("date"); wrt.Write(sListSeparator); wrt.Write("day"); wrt.Write(sListSeparator); wrt.Write("event"); wrt.Write(sListSeparator); wrt.WriteLine("todo");
 
 						for (int j = 0; j < 3; j++)
 							for (int k = 1; k < 367; k++) {
 								if (iIndex[j, k] > 0) {
 
 									for (int l = 0; l < iIndex[j, k]; l++) {
-										wrt.Write(PrintDb[j, k, l].dt.ToShortDateString()); wrt.Write(iLS);
-										wrt.Write(PrintDb[j, k, l].dt.DayOfWeek.ToString().Substring(0, 3)); wrt.Write(iLS);
-										wrt.Write(PrintDb[j, k, l].sAct); wrt.Write(iLS);
+										wrt.Write(PrintDb[j, k, l].dt.ToShortDateString()); wrt.Write(sListSeparator);
+										wrt.Write(PrintDb[j, k, l].dt.DayOfWeek.ToString().Substring(0, 3)); wrt.Write(sListSeparator);
+										wrt.Write(PrintDb[j, k, l].sAct); wrt.Write(sListSeparator);
 										wrt.WriteLine(PrintDb[j, k, l].sCap);
 									}
 								}
@@ -744,7 +744,8 @@ namespace VALMEMEX {
 			VALMEMEXCalendar.FillArrayListTodo(); // update the array lists
 			
 			DateTime	dt;
-			int			iFix;
+			int			iAct;
+			int			iDayOfYear;
 			int			j;
 
 			for (int month = 1; month < 13; month++) {
@@ -757,22 +758,22 @@ namespace VALMEMEX {
 
 						dt = new DateTime(VALMEMEXCalendar.GLOB_iYear, month, day);
 
-						iFix = VALMEMEXCalendar.GetFix(month, day, 2) - (int)VALMEMEXCalendar.Fix.eVar;
-						j = dt.DayOfYear;
+						iAct = VALMEMEXCalendar.GetFix(month, day, 2) - (int)VALMEMEXCalendar.Fix.eVar;
+						iDayOfYear = dt.DayOfYear;
 
-						if ((iFix >= 0) && (iFix <= VALMEMEXCalendar.GLOB_iActivity))
-							if (chkAct[iFix].Checked) {
+						if ((iAct >= 0) && (iAct <= VALMEMEXCalendar.GLOB_iActivity))
+							if (chkAct[iAct].Checked) {
 
 								// Activities come from the current year's calendar, so the offset
 								// here is always 1.
-								if (iIndex[(dt.Year - GLOB_iYear + 1), j] < 10) {
+								if (iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear] < 10) {
 
 									// The label is caption and group joined by "-"; the caption
 									// column stays empty for activities.
-									PrintDb[(dt.Year - GLOB_iYear + 1), j, iIndex[(dt.Year - GLOB_iYear + 1), j]].sAct = VALMEMEXCalendar.GetCap(month, day, 3) + "-" + VALMEMEXCalendar.GetGroup(month, day, 3);
-									PrintDb[(dt.Year - GLOB_iYear + 1), j, iIndex[(dt.Year - GLOB_iYear + 1), j]].dt = dt;
-									PrintDb[(dt.Year - GLOB_iYear + 1), j, iIndex[(dt.Year - GLOB_iYear + 1), j]].sCap = "";
-									iIndex[(dt.Year - GLOB_iYear + 1), j]++;
+									PrintDb[(dt.Year - GLOB_iYear + 1), iDayOfYear, iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear]].sAct = VALMEMEXCalendar.GetCap(month, day, 3) + "-" + VALMEMEXCalendar.GetGroup(month, day, 3);
+									PrintDb[(dt.Year - GLOB_iYear + 1), iDayOfYear, iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear]].dt = dt;
+									PrintDb[(dt.Year - GLOB_iYear + 1), iDayOfYear, iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear]].sCap = "";
+									iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear]++;
 								}
 							}
 
@@ -790,16 +791,16 @@ namespace VALMEMEX {
 								dt = ((DateTime) VALMEMEXCalendar.DayListTodo[i][j]).Date;
 
 								dt = dt.AddDays(TodoList.model[i, j, k].iMov);
-								iFix = dt.DayOfYear;
+								iDayOfYear = dt.DayOfYear;
 
 								// Moving a date by iMov can cross into the previous or next year,
 								// which is why the first index is an offset rather than always 1.
-								if (iIndex[(dt.Year - GLOB_iYear + 1), iFix] < 10) {
+								if (iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear] < 10) {
 									// j + 1 numbers the occurrences of the activity from 1.
-									PrintDb[(dt.Year - GLOB_iYear + 1), iFix, iIndex[(dt.Year - GLOB_iYear + 1), iFix]].sAct = VALMEMEXCalendar.InpText[i].Text + "-" + (j + 1).ToString();
-									PrintDb[(dt.Year - GLOB_iYear + 1), iFix, iIndex[(dt.Year - GLOB_iYear + 1), iFix]].dt = dt;
-									PrintDb[(dt.Year - GLOB_iYear + 1), iFix, iIndex[(dt.Year - GLOB_iYear + 1), iFix]].sCap = TodoList.model[i, j, k].sCap;
-									iIndex[(dt.Year - GLOB_iYear + 1), iFix]++;
+									PrintDb[(dt.Year - GLOB_iYear + 1), iDayOfYear, iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear]].sAct = VALMEMEXCalendar.InpText[i].Text + "-" + (j + 1).ToString();
+									PrintDb[(dt.Year - GLOB_iYear + 1), iDayOfYear, iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear]].dt = dt;
+									PrintDb[(dt.Year - GLOB_iYear + 1), iDayOfYear, iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear]].sCap = TodoList.model[i, j, k].sCap;
+									iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear]++;
 								}
 							}
 			
@@ -812,13 +813,13 @@ namespace VALMEMEX {
 
 								dt = ((DateTime) VALMEMEXCalendar.DayListTodo[i][j]).Date;
 								dt = dt.AddDays(TodoList.model[i, j, k].iMov);
-								iFix = dt.DayOfYear;
+								iDayOfYear = dt.DayOfYear;
 
-								if (iIndex[(dt.Year - GLOB_iYear + 1), iFix] < 10) {
-									PrintDb[(dt.Year - GLOB_iYear + 1), iFix, iIndex[(dt.Year - GLOB_iYear + 1), iFix]].sAct = VALMEMEXCalendar.InpText[i].Text + "-" + (j + 1).ToString();
-									PrintDb[(dt.Year - GLOB_iYear + 1), iFix, iIndex[(dt.Year - GLOB_iYear + 1), iFix]].dt = dt;
-									PrintDb[(dt.Year - GLOB_iYear + 1), iFix, iIndex[(dt.Year - GLOB_iYear + 1), iFix]].sCap = TodoList.model[i, j, k].sCap;
-									iIndex[(dt.Year - GLOB_iYear + 1), iFix]++;
+								if (iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear] < 10) {
+									PrintDb[(dt.Year - GLOB_iYear + 1), iDayOfYear, iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear]].sAct = VALMEMEXCalendar.InpText[i].Text + "-" + (j + 1).ToString();
+									PrintDb[(dt.Year - GLOB_iYear + 1), iDayOfYear, iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear]].dt = dt;
+									PrintDb[(dt.Year - GLOB_iYear + 1), iDayOfYear, iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear]].sCap = TodoList.model[i, j, k].sCap;
+									iIndex[(dt.Year - GLOB_iYear + 1), iDayOfYear]++;
 								}
 							}
 		}

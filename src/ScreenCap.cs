@@ -41,31 +41,31 @@ namespace VALMEMEX
             SolidBrush oBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Blue);
             // The caption box sits 6 px right of and 3 px below field CalFld[1, 29, 3]. It is 5
             // widths of CalFld[1, 29, 0] wide and 2 of its heights plus 4 px high.
-            float h = VALMEMEXCalendar.CalFld[1, 29, 3].Location.X + VALMEMEXCalendar.CalFld[1, 29, 3].Width + 6;
-            float i = VALMEMEXCalendar.CalFld[1, 29, 3].Location.Y + VALMEMEXCalendar.CalFld[1, 29, 3].Height + 3;
-            float j = VALMEMEXCalendar.CalFld[1, 29, 0].Width * 5;
-            float k = VALMEMEXCalendar.CalFld[1, 29, 0].Height * 2 + 4;
-            RectangleF oRectangleF = new RectangleF(h, i, j, k);
+            float fLeft = VALMEMEXCalendar.CalFld[1, 29, 3].Location.X + VALMEMEXCalendar.CalFld[1, 29, 3].Width + 6;
+            float fTop = VALMEMEXCalendar.CalFld[1, 29, 3].Location.Y + VALMEMEXCalendar.CalFld[1, 29, 3].Height + 3;
+            float fWidth = VALMEMEXCalendar.CalFld[1, 29, 0].Width * 5;
+            float fHeight = VALMEMEXCalendar.CalFld[1, 29, 0].Height * 2 + 4;
+            RectangleF oRectangleF = new RectangleF(fLeft, fTop, fWidth, fHeight);
 
             Pen blackPen = new Pen(Color.Black);
             // The box, the year at the top and the date at the bottom are drawn straight onto the
             // panel on screen. They appear in the image only because the copy below reads the
             // screen after this point.
-            gGraphic.DrawRectangle(blackPen, h, i, j, k);
-            StringFormat polyLable = new StringFormat();
-            polyLable.Alignment = StringAlignment.Center;
-            polyLable.LineAlignment = StringAlignment.Near;
-            StringFormat polyLableNext = new StringFormat();
-            polyLableNext.Alignment = StringAlignment.Center;
-            polyLableNext.LineAlignment = StringAlignment.Far;
-            gGraphic.DrawString(sYear, oHeaderFont, oBrush, oRectangleF, polyLable);
-            gGraphic.DrawString(sDat, oFooterFont, oBrush, oRectangleF, polyLableNext);
+            gGraphic.DrawRectangle(blackPen, fLeft, fTop, fWidth, fHeight);
+            StringFormat oHeaderFormat = new StringFormat();
+            oHeaderFormat.Alignment = StringAlignment.Center;
+            oHeaderFormat.LineAlignment = StringAlignment.Near;
+            StringFormat oFooterFormat = new StringFormat();
+            oFooterFormat.Alignment = StringAlignment.Center;
+            oFooterFormat.LineAlignment = StringAlignment.Far;
+            gGraphic.DrawString(sYear, oHeaderFont, oBrush, oRectangleF, oHeaderFormat);
+            gGraphic.DrawString(sDat, oFooterFont, oBrush, oRectangleF, oFooterFormat);
             oHeaderFont.Dispose();
             oFooterFont.Dispose();
             oBrush.Dispose();
             blackPen.Dispose();
-            polyLable.Dispose();
-            polyLableNext.Dispose();
+            oHeaderFormat.Dispose();
+            oFooterFormat.Dispose();
 
             //-----------------------------------------------------------
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Resources;
 namespace VALMEMEX {
 	public class TodoListFrom : System.Windows.Forms.Form {
-		private int GLOB_iActivity;
+		private int iSelectedActivity;
 		/// <summary>
 		/// Fixed at 53 rows, so VALMEMEXCalendar.GLOB_iActivity must stay at or below 52 for the loops
 		/// below.
@@ -20,7 +20,7 @@ namespace VALMEMEX {
 		private System.ComponentModel.Container components = null;
 
 		public TodoListFrom() {
-			int GLOB_iGap = 4;
+			int iGap = 4;
 			int l_ColorLeft, l_TextLeft, l_ActLeft, l_Top, l_Width_Color, l_Width_Text, l_Width_Act, 
 				l_Height, l_Next;
 			string l_Text;
@@ -41,7 +41,7 @@ namespace VALMEMEX {
 			l_Height = lblText.Height;
 			// Rows start one header height plus the gap below the headers. With Y 16 and height 16
 			// the first row sits at 36, the next at 56.
-			l_Next = l_Top + l_Height + GLOB_iGap;
+			l_Next = l_Top + l_Height + iGap;
 
 			ChangeLanguage();
 			SuspendLayout();
@@ -98,7 +98,7 @@ namespace VALMEMEX {
 					btnAct[i].Enabled = false;
 				}
 
-				l_Next = l_Next + l_Height + GLOB_iGap;
+				l_Next = l_Next + l_Height + iGap;
 			}
 			ResumeLayout();
 			for (i = 0; i <= VALMEMEXCalendar.GLOB_iActivity; i++) {
@@ -197,14 +197,14 @@ namespace VALMEMEX {
 		/// </summary>
 		public int GetSelectedActivity(int iCurrentActivity) {
 			btnAct[iCurrentActivity].Visible = false;
-			GLOB_iActivity = -1;
+			iSelectedActivity = -1;
 			this.ShowDialog();
-			return GLOB_iActivity;
+			return iSelectedActivity;
 		}
 
 		private void ActButton_Click(object sender, EventArgs e) {
 			Button l_Button = (Button)sender;
-			GLOB_iActivity = (int)l_Button.Tag;
+			iSelectedActivity = (int)l_Button.Tag;
 			this.Close();
 		}
 

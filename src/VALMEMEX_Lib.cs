@@ -886,8 +886,8 @@ namespace VALMEMEX
         //*************************************************************************
         private void linkzenrotia_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            LinkLabel lll = (LinkLabel)sender;
-            String strUrl = lll.Text;
+            LinkLabel lnk = (LinkLabel)sender;
+            String strUrl = lnk.Text;
             // The label text is handed to Process.Start, which passes it to the shell to open with
             // its default handler.
             System.Diagnostics.Process.Start(strUrl);
