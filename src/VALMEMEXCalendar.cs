@@ -1217,7 +1217,7 @@ namespace VALMEMEX
 				InpText[i].TextAlign=HorizontalAlignment.Left;
 				InpText[i].Tag = (int)Fix.eVar+i;
 				InpText[i].Enter+=new EventHandler(InpText_Enter);
-				InpText[i].Leave+=new EventHandler(VALMEMEXCalendar_Leave);
+				InpText[i].Leave+=new EventHandler(InpText_Leave);
 				// add the week
 				InpWeek[i]=new TextBox();
 				InpWeek[i].Width=iWweek;
@@ -1598,42 +1598,42 @@ namespace VALMEMEX
 			// coordinates.
 			point=new Point(button.Parent.Parent.Location.X+button.Location.X+button.Width,button.Parent.Parent.Location.Y+button.Location.Y-120);
 			point=PointToScreen(point);
-			FancyColorDialog.ColorPaletteDialog pos=new FancyColorDialog.ColorPaletteDialog(point.X,point.Y);
-			pos.ShowDialog();
-			if (pos.DialogResult==DialogResult.OK)
+			FancyColorDialog.ColorPaletteDialog palette=new FancyColorDialog.ColorPaletteDialog(point.X,point.Y);
+			palette.ShowDialog();
+			if (palette.DialogResult==DialogResult.OK)
 			{
-				button.CenterColor=pos.Color;
+				button.CenterColor=palette.Color;
 				switch((int)button.Tag)
 				{
 					// Tags 2 to 6 are the holiday kinds and equal their Fix values. All other tags
 					// are 7 plus the activity row.
 					case (int)Fix.eHoliFix:
 						log.WriteLog("color HoliFix click\r\n");
-						colorFix=pos.Color;
+						colorFix=palette.Color;
 						RepaintBack((int)Fix.eHoliFix,colorFix);
 						txtPers.Focus();
 						break;
 					case (int)Fix.eHoliPers:
 						log.WriteLog("color HoliPers click\r\n");
-						colorPers=pos.Color;
+						colorPers=palette.Color;
 						RepaintBack((int)Fix.eHoliPers,colorPers);
 						txtPers.Focus();
 						break;
 					case (int)Fix.eHoliBirth:
 						log.WriteLog("color HoliBirth click\r\n");
-						colorBirth=pos.Color;
+						colorBirth=palette.Color;
 						RepaintBack((int)Fix.eHoliBirth,colorBirth);
 						txtBirth.Focus();
 						break;
 					case (int)Fix.eHoliKid1:
 						log.WriteLog("color HoliKid1 click\r\n");
-						colorKid1=pos.Color;
+						colorKid1=palette.Color;
 						RepaintBack((int)Fix.eHoliKid1,colorKid1);
 						txtPers.Focus();
 						break;
 					case (int)Fix.eHoliKid2:
 						log.WriteLog("color HoliKid2 click\r\n");
-						colorKid2=pos.Color;
+						colorKid2=palette.Color;
 						RepaintBack((int)Fix.eHoliKid2,colorKid2);
 						txtPers.Focus();
 						break;
@@ -1641,7 +1641,7 @@ namespace VALMEMEX
 						int i;
 						i=(int)button.Tag-(int)Fix.eVar;
 						log.WriteLog("color activity "+i.ToString()+" click\r\n");
-						colorVar[i]=pos.Color;
+						colorVar[i]=palette.Color;
 						// Focusing the row's text box makes this activity the target of the next
 						// calendar click.
 						InpText[i].Focus();
@@ -1651,7 +1651,7 @@ namespace VALMEMEX
 			}
 			//  force update
 			button.Invalidate();
-			pos.Dispose();
+			palette.Dispose();
 		}
 
 		private void BuildCal(int iYear)
@@ -2155,7 +2155,7 @@ namespace VALMEMEX
 				SetFix(11,31,ii,(int)Fix.eNoexist);
 				CalFld[11,31,ii].Visible=false;
 			}
-			int iWeekWeek; 
+			int iWeek; 
 			// Week numbers use the de-DE culture rules, whatever the system culture is.
 			CultureInfo myCI = new CultureInfo("de-DE");
 			CalendarWeekRule myCWR = myCI.DateTimeFormat.CalendarWeekRule;
@@ -2184,8 +2184,8 @@ namespace VALMEMEX
 							// per week.
 							if (DTindex.DayOfWeek == System.DayOfWeek.Wednesday)
 							{
- 								iWeekWeek=myCal.GetWeekOfYear(DTindex, myCWR, myFirstDOW);
-								SetCap(iMonat,iTag,iSub,String.Format("{0,2}",iWeekWeek.ToString()),"");
+ 								iWeek=myCal.GetWeekOfYear(DTindex, myCWR, myFirstDOW);
+								SetCap(iMonat,iTag,iSub,String.Format("{0,2}",iWeek.ToString()),"");
 							}
 							break;
 						case 3:
@@ -2363,7 +2363,7 @@ namespace VALMEMEX
 			string sText;
 			// The school file has a name line per entry, each followed by date lines containing a
 			// comma. Only the name lines go into the lists.
-			string sTemp=",";
+			string sTrennString=",";
 			ArrayList objKid1 = new ArrayList();
 			ArrayList objKid2 = new ArrayList();
 			// Index 0 "<empty>" selects no school holidays.
@@ -2376,8 +2376,8 @@ namespace VALMEMEX
 				System.IO.StreamReader sr = System.IO.File.OpenText(GLOB_AppDir+GLOB_HolidayDir+GLOB_SchoolFn+GLOB_sYear+GLOB_SchoolEx);
 				while ((sText =sr.ReadLine())!=null)
 				{
-					// if sTemp found - skip the row
-					if (sText.IndexOf(sTemp)==-1)
+					// if sTrennString found - skip the row
+					if (sText.IndexOf(sTrennString)==-1)
 					{
 						objKid1.Add(sText);	
 						objKid2.Add(sText);	
@@ -2397,11 +2397,11 @@ namespace VALMEMEX
 			{
 				// return var
 				string sText;
-				string sTempOld=",";
-				char[] cMonatsArray=sTempOld.ToCharArray() ;
+				string sTrennString=",";
+				char[] oTrenner=sTrennString.ToCharArray() ;
 				string[] sMonatsSub=null;
 				bool bFound=false;
-				int iVal;
+				int iDay;
 				int iMon;
 				// This child's previous marks are cleared before the dates of the new entry are
 				// set.
@@ -2409,8 +2409,8 @@ namespace VALMEMEX
 				System.IO.StreamReader sr = System.IO.File.OpenText(GLOB_AppDir+GLOB_HolidayDir+GLOB_SchoolFn+GLOB_sYear+GLOB_SchoolEx);
 				while ((sText =sr.ReadLine())!=null)
 				{
-					// if sTempOld found - skip the row
-					if (sText.IndexOf(sTempOld)==-1)
+					// if sTrennString found - skip the row
+					if (sText.IndexOf(sTrennString)==-1)
 					{
 						// A name line switches reading on for its own entry and off for every
 						// other entry.
@@ -2424,28 +2424,28 @@ namespace VALMEMEX
 						}			
 					}
 					// Date lines are "day,month", so "24,12" marks December 24.
-					if (sText.IndexOf(sTempOld)>0)
+					if (sText.IndexOf(sTrennString)>0)
 					{
 						if (bFound)
 						{
-							sMonatsSub=sText.Split(cMonatsArray,2);
-							iVal=0;
+							sMonatsSub=sText.Split(oTrenner,2);
+							iDay=0;
 							iMon=0;
 							//catch errors
 							try
 							{
-								iVal=System.Convert.ToInt32(sMonatsSub[0]);
+								iDay=System.Convert.ToInt32(sMonatsSub[0]);
 								iMon=System.Convert.ToInt32(sMonatsSub[1]);
 								// Dates the year lacks are skipped. Text that is no number and
 								// numbers outside the array bounds raise an error, which is logged
 								// and shown.
-								if(GetFix(iMon,iVal,0)!=(int)Fix.eNoexist)
+								if(GetFix(iMon,iDay,0)!=(int)Fix.eNoexist)
 								{
 									// Child 1 always uses sub-field 0 and child 2 sub-field 1, so
 									// both can show on the same day. Whatever that sub-field held
 									// is overwritten.
-									SetFix(iMon,iVal,0,(int)Fix.eHoliKid1);
-									SetColor(iMon,iVal,0,colorKid1);
+									SetFix(iMon,iDay,0,(int)Fix.eHoliKid1);
+									SetColor(iMon,iDay,0,colorKid1);
 								}
 							}
 							catch (Exception ex)
@@ -2454,7 +2454,7 @@ namespace VALMEMEX
 								string sAllg;
 								sAllg="Country\t: "+comboKid1.SelectedItem+"\n";
 								sAllg+="Month\t: "+iMon.ToString()+"\n";
-								sAllg+="Day\t: "+iVal.ToString()+"";
+								sAllg+="Day\t: "+iDay.ToString()+"";
 								System.Windows.Forms.MessageBox.Show(sAllg,"Format Error in Holidays", 
 									System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error, 
 									System.Windows.Forms.MessageBoxDefaultButton.Button1);
@@ -2473,18 +2473,18 @@ namespace VALMEMEX
 			{
 				// return var
 				string sText;
-				string sTempOld=",";
-				char[] cMonatsArray=sTempOld.ToCharArray() ;
+				string sTrennString=",";
+				char[] oTrenner=sTrennString.ToCharArray() ;
 				string[] sMonatsSub=null;
 				bool bFound=false;
-				int iVal;
+				int iDay;
 				int iMon;
 				ResetFix((int)Fix.eHoliKid2);
 				System.IO.StreamReader sr = System.IO.File.OpenText(GLOB_AppDir+GLOB_HolidayDir+GLOB_SchoolFn+GLOB_sYear+GLOB_SchoolEx);
 				while ((sText =sr.ReadLine())!=null)
 				{
-					// if sTempOld found - skip the row
-					if (sText.IndexOf(sTempOld)==-1)
+					// if sTrennString found - skip the row
+					if (sText.IndexOf(sTrennString)==-1)
 					{
 						if (sText.CompareTo(comboKid2.SelectedItem)==0)
 						{
@@ -2495,22 +2495,22 @@ namespace VALMEMEX
 							bFound=false;
 						}			
 					}
-					if (sText.IndexOf(sTempOld)>0)
+					if (sText.IndexOf(sTrennString)>0)
 					{
 						if (bFound)
 						{
-							sMonatsSub=sText.Split(cMonatsArray,2);
-							iVal=0;
+							sMonatsSub=sText.Split(oTrenner,2);
+							iDay=0;
 							iMon=0;
 							//catch errors
 							try
 							{
-								iVal=System.Convert.ToInt32(sMonatsSub[0]);
+								iDay=System.Convert.ToInt32(sMonatsSub[0]);
 								iMon=System.Convert.ToInt32(sMonatsSub[1]);
-								if(GetFix(iMon,iVal,1)!=(int)Fix.eNoexist)
+								if(GetFix(iMon,iDay,1)!=(int)Fix.eNoexist)
 								{
-									SetFix(iMon,iVal,1,(int)Fix.eHoliKid2);
-									SetColor(iMon,iVal,1,colorKid2);
+									SetFix(iMon,iDay,1,(int)Fix.eHoliKid2);
+									SetColor(iMon,iDay,1,colorKid2);
 								}
 							}
 							catch (Exception ex)
@@ -2519,7 +2519,7 @@ namespace VALMEMEX
 								string sAllg;
 								sAllg="Country\t: "+comboKid2.SelectedItem+"\n";
 								sAllg+="Month\t: "+iMon.ToString()+"\n";
-								sAllg+="Day\t: "+iVal.ToString()+"";
+								sAllg+="Day\t: "+iDay.ToString()+"";
 								System.Windows.Forms.MessageBox.Show(sAllg,"Format Error in Holidays", 
 									System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error, 
 									System.Windows.Forms.MessageBoxDefaultButton.Button1);
@@ -2669,10 +2669,10 @@ namespace VALMEMEX
 		#endregion
 
 		#region "...generated by VALMEMEXCalendar.Focus"
-		private void VALMEMEXCalendar_Leave(object sender, System.EventArgs e)
+		private void InpText_Leave(object sender, System.EventArgs e)
 		{
-			TextBox lbl=(TextBox)sender;
-			lbl.Select(0,0);
+			TextBox txt=(TextBox)sender;
+			txt.Select(0,0);
 		}
 		private void tabControl_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
@@ -2714,8 +2714,8 @@ namespace VALMEMEX
 			Sav[] objStore = new Sav[8];
 			int i;
 			int iActFix;
-			int iWeeky;
-			int iWeekyx;
+			int iDateWeek;
+			int iTargetWeek;
 			int iChkSum;
 			int iDow;
 			int iActSum;
@@ -2800,7 +2800,7 @@ namespace VALMEMEX
 				InpSum[i].Text="0";
 			}
 			// the week to start with
-			iWeekyx=iWeek[i];
+			iTargetWeek=iWeek[i];
 			// the weekdays, sunday first
 			iChk[0]=ChkChk[i,7].iStatus;
 			for (int ii=1;ii<7;ii++)
@@ -2825,9 +2825,9 @@ namespace VALMEMEX
 						mLocalDate=new System.DateTime(GLOB_iYear,iMon,iTag);
 						// Week numbers follow the same de-DE rules as the numbers shown in
 						// sub-field 2, so the entered week matches the one the user sees.
-						iWeeky=myCal.GetWeekOfYear(mLocalDate, myCWR, myFirstDOW);
+						iDateWeek=myCal.GetWeekOfYear(mLocalDate, myCWR, myFirstDOW);
 						// the first weekday in the wanted week starts the frame
-						if (iChk[(int)mLocalDate.DayOfWeek]==2 && iWeeky==iWeekyx)
+						if (iChk[(int)mLocalDate.DayOfWeek]==2 && iDateWeek==iTargetWeek)
 						{
 							// The first weekday (status 2) inside the target week opens a frame.
 							// objStore collects its days from index 1 on, at most seven.
@@ -2899,11 +2899,11 @@ namespace VALMEMEX
 								// and the rest stay unplaced.
 								if((--iSum[i])>0)
 								{
-									iWeekyx+=iCycl[i];
+									iTargetWeek+=iCycl[i];
 									// The week counter is compared with GLOB_iActivitySum (53).
 									// Past it, the remaining dates are reported as not
 									// distributed.
-									if (iWeekyx>GLOB_iActivitySum)
+									if (iTargetWeek>GLOB_iActivitySum)
 									{
 										status.WriteStatus(lblStatus,"not all dates distributed!",Color.Yellow);
 									}
@@ -2924,9 +2924,9 @@ namespace VALMEMEX
 								iActSum=0;
 								// The counter stops at 53. After that, each completed frame that
 								// cannot be placed repeats the warning.
-								if (iWeekyx<GLOB_iActivitySum)
+								if (iTargetWeek<GLOB_iActivitySum)
 								{
-									iWeekyx++;
+									iTargetWeek++;
 								}
 								else
 								{
