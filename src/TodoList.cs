@@ -100,9 +100,8 @@ namespace VALMEMEX {
 			// change tabControl
 			tabCtrl.Top = lblHeader1.Location.X + lblHeader1.Height;
 			tabCtrl.Left = 0;
-			// This reduces to lbl6.Left + lbl6.Width + 16, which is 536 with the designer values,
-			// so the tabs end just past the draw column.
-			tabCtrl.Width = this.Width - (this.Width - lbl6.Left - lbl6.Width) + 16;
+			// 536 with the designer values, so the tabs end just past the draw column.
+			tabCtrl.Width = lbl6.Left + lbl6.Width + 16;
 			// force the certain tabsize
 			// must be done, otherwise tabsize depends on para caption size 
 			tabCtrl.SizeMode = TabSizeMode.Fixed;
