@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace VALMEMEX {
 	/// <summary>
-	/// Summary description for TODO.
+	/// Summary description for TodoList.
 	/// </summary>
 	internal class TodoList : System.Windows.Forms.Form {
 		private Status status = new Status();
